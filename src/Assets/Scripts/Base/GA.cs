@@ -1,0 +1,8 @@
+public enum EasingOption
+{
+    Linear = 0,
+    OutCubic,
+    Bounce,
+    Elastic,
+    OutBackCubic
+}

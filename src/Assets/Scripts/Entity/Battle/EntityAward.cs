@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EntityAward  {
+
+	public EntityAward(){}
+
+	public int pos{ get; set;}
+
+	public string name{ get; set;}
+}

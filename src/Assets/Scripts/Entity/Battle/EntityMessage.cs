@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EntityMessage  {
+
+	public EntityMessage(){}
+
+	public string content{ get; set;}
+}

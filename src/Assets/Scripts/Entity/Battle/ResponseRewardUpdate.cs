@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ResponseRewardUpdate  {
+	public ResponseRewardUpdate(){}
+
+	public int status{ get; set;}
+}

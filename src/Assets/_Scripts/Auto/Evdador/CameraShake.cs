@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[AddComponentMenu("Utilities/Camera Shake")]
+public class _CameraShake : ThinksquirrelSoftware.Utilities.CameraShake {
+
+}
