@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.IO;
-using Constant;
+using static Constant;
 
 public class CarGuide : AbstractGuide
 {

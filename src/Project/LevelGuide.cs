@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
-using Constant;
+using static Constant;
 
 public class LevelGuide : AbstractGuide
 {

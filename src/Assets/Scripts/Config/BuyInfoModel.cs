@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameData;
+using static GameData;
 
 public class BuyInfoModel {
         private static string TAG = "BuyInfoModel";

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameData;
+using static GameData;
 
 public class AfterLoseController : AbstractController {
         private static string TAG = "AfterLoseController";

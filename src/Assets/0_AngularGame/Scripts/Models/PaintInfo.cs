@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameDataConfigs;
+using static GameData;
 
 public class PaintInfo {
 	private int _id;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using GameDataConfigs;
+using static GameData;
 
 public class CarView : AbstractView {
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Util;
 
 public class ItemRankDetailWidget : AbstractWidget
 {
@@ -167,7 +166,7 @@ public class ItemRankDetailWidget : AbstractWidget
 		} else {
 			switch (matchType) {
 			case 1:
-				textResult = Util.Utils.ConvertTime2String (textTime.Value / 1000f);
+				textResult = Utils.ConvertTime2String (textTime.Value / 1000f);
 				break;
 			case 2:
 				textResult = string.Format (i18n.GetString (749), textScore);

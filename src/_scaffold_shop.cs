@@ -1,0 +1,5 @@
+// Temporary declarations until the real classes are written; delete each line as its class lands.
+using UnityEngine;
+public class TaskInfo {}
+public class SignInView : AbstractView {}
+public class ShopInfo {}
