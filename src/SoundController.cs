@@ -232,10 +232,10 @@ public class SoundController : MonoBehaviour
     {
         switch (RaceManager.levelConfig.mode)
         {
-            case GameMode.GM_TIME:
+            case ModeInfoData.MODE_TIME:
                 audioMode = PlaySoundLoop(SoundType.AUDIO_MODETIME, 0.3f);
                 break;
-            case GameMode.GM_SURVIVOR:
+            case ModeInfoData.MODE_SURVIVOR:
                 audioMode = PlaySoundLoop(SoundType.AUDIO_MODESURVIVOR, 0.3f);
                 break;
         }

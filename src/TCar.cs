@@ -44,7 +44,7 @@ public class TCar : WMCar_6
 
     private bool CouldBeStrike(int crashPower)
     {
-        if (RaceManager.levelConfig.mode != GameMode.GM_IMPACT)
+        if (RaceManager.levelConfig.mode != ModeInfoData.MODE_IMPACT)
         {
             return false;
         }

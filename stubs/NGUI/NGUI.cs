@@ -136,6 +136,13 @@ public class UIEventListener : MonoBehaviour
 	}
 }
 
+/// <summary>NGUI's time that ignores timeScale.</summary>
+public static class RealTime
+{
+	public static float time { get { return Time.realtimeSinceStartup; } }
+	public static float deltaTime { get { return Time.unscaledDeltaTime; } }
+}
+
 /// <summary>NGUI's event dispatcher: sends a touch's messages to the object under it.</summary>
 public class UICamera : MonoBehaviour
 {
@@ -177,8 +184,30 @@ public class UIButtonColor : MonoBehaviour
 
 public class UIButton : UIButtonColor
 {
+	public static UIButton current;
 	public bool isEnabled = true;
+	public List<EventDelegate> onClick = new List<EventDelegate>();
 	public void SetState(int state, bool immediate) { }
+	void OnClick() { if (isEnabled && enabled) { current = this; EventDelegate.Execute(onClick); current = null; } }
+}
+
+/// <summary>NGUI's EventDelegate: a callback that a button's onClick or a toggle's onChange list runs.</summary>
+public class EventDelegate
+{
+	public delegate void Callback();
+	readonly Callback callback;
+	public EventDelegate(Callback call) { callback = call; }
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+	{
+		EventDelegate d = new EventDelegate(callback);
+		list.Add(d);
+		return d;
+	}
+	public static void Execute(List<EventDelegate> list)
+	{
+		if (list == null) return;
+		foreach (EventDelegate d in list.ToArray()) if (d.callback != null) d.callback();
+	}
 }
 
 public class UIButtonScale : MonoBehaviour
@@ -204,19 +233,28 @@ public class UIToggle : MonoBehaviour
 	public bool startsActive;
 	public bool optionCanBeNone;
 	bool mValue;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public bool value
 	{
 		get { return mValue; }
 		set
 		{
+			// as NGUI's UIToggle.Set: before Start the value is only the starting state; Start sends it to onChange
+			if (!mStarted) { mValue = value; startsActive = value; return; }
 			if (mValue == value) return;
 			mValue = value;
 			if (value && group != 0)
 				foreach (UIToggle t in FindObjectsOfType(typeof(UIToggle)).Cast<UIToggle>())
 					if (t != this && t.group == group) t.value = false;
+			UIToggle previous = current;
+			current = this;
+			EventDelegate.Execute(onChange);
+			current = previous;
 		}
 	}
 	public bool isChecked { get { return value; } set { this.value = value; } }
+	bool mStarted;
+	void Start() { mValue = !startsActive; mStarted = true; value = startsActive; }
 	void OnClick() { if (enabled) value = optionCanBeNone || group == 0 ? !value : true; }
 }
 
@@ -255,25 +293,60 @@ public class UIDraggablePanel : MonoBehaviour
 	public void MoveRelative(Vector3 relative) { transform.localPosition += relative; }
 }
 
-/// <summary>The game's modified UICenterOnChild: centers the scroll view on the child closest to its middle.</summary>
+/// <summary>The game's modified UICenterOnChild: Recenter moves the draggable panel above it so that a child stands
+/// in the middle of the panel's clip: the child the caller named in closestObj (used once), else the active child
+/// nearest that middle. The panel moves at once (NGUI springs it there), its clip range following as in NGUI.</summary>
 public class UICenterOnChild : MonoBehaviour
 {
-	public GameObject closestObj { get; set; }
-	public UIDraggablePanel mDrag { get; set; }
+	public Transform closestObj { get; set; }
+	UIDraggablePanel drag;
+	public UIDraggablePanel mDrag
+	{
+		get
+		{
+			if (drag == null)
+			{
+				drag = GetComponentInParent<UIDraggablePanel>();
+				// as NGUI lays it out, the draggable panel is the object this grid sits in
+				if (drag == null && transform.parent != null) drag = transform.parent.gameObject.GetComponent<UIDraggablePanel>();
+			}
+			return drag;
+		}
+		set { drag = value; }
+	}
 	public delegate void OnCenterCallback(GameObject centeredObject);
 	public OnCenterCallback onCenter;
-	public GameObject centeredObject { get { return closestObj; } }
+	GameObject mCenteredObject;
+	public GameObject centeredObject { get { return mCenteredObject; } }
 	public void Recenter()
 	{
-		if (mDrag == null) mDrag = GetComponentInParent<UIDraggablePanel>();
-		float best = float.MaxValue;
-		foreach (Transform child in transform)
+		UIDraggablePanel dragPanel = mDrag;
+		if (dragPanel == null) return;
+		Transform dt = dragPanel.transform;
+		UIPanel panel = dragPanel.GetComponent<UIPanel>();
+		Vector4 clip = panel != null ? panel.clipRange : Vector4.zero;
+		Vector3 center = new Vector3(clip.x, clip.y, 0f);
+		Transform target = closestObj;
+		closestObj = null;
+		if (target == null)
 		{
-			if (!child.gameObject.activeSelf) continue;
-			float d = Math.Abs(child.localPosition.x + transform.localPosition.x);
-			if (d < best) { best = d; closestObj = child.gameObject; }
+			float best = float.MaxValue;
+			foreach (Transform child in transform)
+			{
+				if (!child.gameObject.activeSelf) continue;
+				float d = (dt.InverseTransformPoint(child.position) - center).sqrMagnitude;
+				if (d < best) { best = d; target = child; }
+			}
 		}
-		if (onCenter != null && closestObj != null) onCenter(closestObj);
+		if (target == null) { mCenteredObject = null; return; }
+		mCenteredObject = target.gameObject;
+		Vector3 offset = dt.InverseTransformPoint(target.position) - center;
+		if (dragPanel.scale.x == 0f) offset.x = 0f;
+		if (dragPanel.scale.y == 0f) offset.y = 0f;
+		if (dragPanel.scale.z == 0f) offset.z = 0f;
+		dt.localPosition -= offset;
+		if (panel != null) { clip.x += offset.x; clip.y += offset.y; panel.clipRange = clip; }
+		if (onCenter != null) onCenter(mCenteredObject);
 	}
 }
 

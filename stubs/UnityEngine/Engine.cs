@@ -19,7 +19,7 @@ namespace UnityEngine
 		static string sceneToLoad;
 		static AsyncOperation loadingOperation;
 		public static string LoadedScene { get; private set; }
-		public static bool QuitRequested { get; internal set; }
+		public static bool QuitRequested { get; set; }
 		public static long FrameCount { get; private set; }
 		/// <summary>Writes what Debug.Log and the like print; the host sets it.</summary>
 		public static Action<string> Log = s => { };
@@ -58,6 +58,8 @@ namespace UnityEngine
 		}
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed).ToList(); }
+		/// <summary>Every live object, in the order it was made.</summary>
+		public static IEnumerable<GameObject> AllObjects { get { return Live(); } }
 
 		internal static Type FindType(string name)
 		{
@@ -69,20 +71,33 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>What a prefab instance adds when asked for it: a script, or one of the engine's components
+		/// (a collider, an audio source, an animation...) that the prefab would have held.</summary>
 		internal static bool CanAdd(Type type)
 		{
-			return typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters;
+			return typeof(Component).IsAssignableFrom(type) && type != typeof(Transform) && !type.IsAbstract && !type.ContainsGenericParameters
+				&& (typeof(MonoBehaviour).IsAssignableFrom(type) || type.Assembly == typeof(Engine).Assembly);
 		}
+
+		/// <summary>What the prefabs hold beyond their fields' children (the items of their lists and arrays),
+		/// by component type: the host lays it out; it runs when such a component is added to a prefab instance.</summary>
+		public static readonly Dictionary<Type, Action<Component>> PrefabContents = new Dictionary<Type, Action<Component>>();
 
 		// ---- components ----
 
+		/// <summary>Adds a component; filling (a prefab's contents) fills its fields as the prefab held them, where a
+		/// script's own AddComponent leaves them null, as in Unity.</summary>
 		internal static Component AddComponent(GameObject go, Type type, Stack<Type> filling)
 		{
 			if (type == null || type.IsAbstract) return null;
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = go;
 			go.components.Add(c);
-			if (go.isPrefab) FillPrefabFields(c, filling ?? new Stack<Type>());
+			if (go.isPrefab && filling != null)
+			{
+				FillPrefabFields(c, filling);
+				if (PrefabContents.TryGetValue(type, out Action<Component> contents)) contents(c);
+			}
 			if (c is MonoBehaviour m && go.activeInHierarchy) Wake(m);
 			return c;
 		}
@@ -131,14 +146,14 @@ namespace UnityEngine
 		{
 			if (m.awoken) return;
 			m.awoken = true;
-			Call(m, "Awake");
-			if (m.enabled && m.gameObject.activeInHierarchy && !m.destroyed) Call(m, "OnEnable");
+			SafeCall(m, "Awake");
+			if (m.enabled && m.gameObject.activeInHierarchy && !m.destroyed) SafeCall(m, "OnEnable");
 		}
 
 		internal static void Enable(Behaviour b)
 		{
 			if (b is MonoBehaviour m && !m.awoken) Wake(m);
-			else Call(b, "OnEnable");
+			else SafeCall(b, "OnEnable");
 		}
 
 		internal static void Activate(GameObject go)
@@ -149,7 +164,7 @@ namespace UnityEngine
 					if (c is MonoBehaviour m && !m.destroyed)
 					{
 						if (!m.awoken) Wake(m);
-						else if (m.enabled) Call(m, "OnEnable");
+						else if (m.enabled) SafeCall(m, "OnEnable");
 					}
 		}
 
@@ -275,7 +290,31 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(name, true);
 			go.isPrefab = true;
+			if (PrefabTags.TryGetValue(name, out string tag)) go.tag = tag;
 			return go;
+		}
+
+		/// <summary>The tags that the prefabs carry, by prefab name: the host lays them out, as it lays out scenes.</summary>
+		public static readonly Dictionary<string, string> PrefabTags = new Dictionary<string, string>();
+
+		/// <summary>Adds a script whose fields the host lays out (setup) before it wakes, as a scene's saved
+		/// fields are; the fields left null are filled as a prefab's are.</summary>
+		public static T Place<T>(GameObject go, Action<T> setup) where T : Component
+		{
+			bool active = go.activeSelfValue, prefab = go.isPrefab;
+			go.activeSelfValue = false;
+			go.isPrefab = false;
+			T c = go.AddComponent<T>();
+			if (setup != null) setup(c);
+			go.isPrefab = prefab;
+			if (prefab)
+			{
+				FillPrefabFields(c, new Stack<Type>());
+				if (PrefabContents.TryGetValue(typeof(T), out Action<Component> contents)) contents(c);
+			}
+			go.activeSelfValue = active;
+			if (active) Activate(go);
+			return c;
 		}
 
 		/// <summary>Marks a scene object the host builds: it holds the components its scripts ask it for.</summary>
@@ -326,9 +365,10 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
-		static void SafeCall(object target, string name)
+		/// <summary>Calls a message as Unity does: an exception is logged and the frame goes on.</summary>
+		public static void SafeCall(object target, string name, object arg = null)
 		{
-			try { Call(target, name); } catch (Exception e) { Debug.LogException(e); }
+			try { Call(target, name, arg); } catch (Exception e) { Debug.LogException(e); }
 		}
 
 		// ---- coroutines and invokes ----
@@ -379,7 +419,8 @@ namespace UnityEngine
 				if (co.done || !coroutines.Contains(co)) continue;
 				if (co.owner != null && (!co.owner || !co.owner.gameObject.activeInHierarchy)) { coroutines.Remove(co); continue; }
 				if (!Ready(co.waitingOn, endOfFrame)) continue;
-				Step(co);
+				try { Step(co); }
+				catch (Exception e) { Debug.LogException(e); co.done = true; }
 				if (co.done) coroutines.Remove(co);
 			}
 		}
@@ -400,8 +441,12 @@ namespace UnityEngine
 			{
 				if (!invokes.Contains(e)) continue;
 				if (e.repeat > 0f) e.time += e.repeat; else invokes.Remove(e);
-				if (e.action != null) e.action();
-				else if (e.owner) Call(e.owner, e.method);
+				try
+				{
+					if (e.action != null) e.action();
+					else if (e.owner) Call(e.owner, e.method);
+				}
+				catch (Exception ex) { Debug.LogException(ex); }
 			}
 		}
 
@@ -420,7 +465,7 @@ namespace UnityEngine
 		static void Send(IEnumerable<MonoBehaviour> behaviours, string message)
 		{
 			foreach (MonoBehaviour m in behaviours)
-				if (m && m.enabled && m.gameObject.activeInHierarchy && (m.started || message == "Start")) Call(m, message);
+				if (m && m.enabled && m.gameObject.activeInHierarchy && (m.started || message == "Start")) SafeCall(m, message);
 		}
 
 		/// <summary>Runs one frame.</summary>
@@ -433,7 +478,7 @@ namespace UnityEngine
 				{
 					if (!m.awoken) Wake(m);
 					m.started = true;
-					Call(m, "Start");
+					SafeCall(m, "Start");
 				}
 			List<MonoBehaviour> running = Running().Where(m => m.started).ToList();
 			Send(running, "FixedUpdate");

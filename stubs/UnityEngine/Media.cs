@@ -104,6 +104,7 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3[0], normals = new Vector3[0];
+		public Vector4[] tangents = new Vector4[0];
 		public Vector2[] uv = new Vector2[0];
 		public Color[] colors = new Color[0];
 		public int[] triangles = new int[0];
@@ -243,6 +244,15 @@ namespace UnityEngine
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
 
 	public class GUIContent { public string text; public GUIContent(string text) { this.text = text; } }
+	/// <summary>The clipboard.</summary>
+	public static class GUIUtility { public static string systemCopyBuffer = ""; }
+	/// <summary>Copies its content's text to the clipboard.</summary>
+	public class TextEditor
+	{
+		public GUIContent content = new GUIContent("");
+		public void OnFocus() { }
+		public void Copy() { GUIUtility.systemCopyBuffer = content.text; }
+	}
 	public static class GUI
 	{
 		public static bool Button(Rect r, string text) { return false; }

@@ -116,7 +116,7 @@ namespace UnityEngine
 			List<Behaviour> before = value ? null : Engine.ActiveBehaviours(this);
 			activeSelfValue = value;
 			if (value) Engine.Activate(this);
-			else foreach (Behaviour b in before) Engine.Call(b, "OnDisable");
+			else foreach (Behaviour b in before) Engine.SafeCall(b, "OnDisable");
 		}
 		public void SetActiveRecursively(bool value)
 		{
@@ -142,7 +142,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			if (isPrefab && Engine.CanAdd(type)) return AddComponent(type);
+			if (isPrefab && Engine.CanAdd(type))
+				return Engine.AddComponent(this, type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Renderer) ? typeof(MeshRenderer) : type, new Stack<Type>());
 			return null;
 		}
 		public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
@@ -159,7 +160,7 @@ namespace UnityEngine
 		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
 		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
-			foreach (Component c in components.ToArray()) if (c is MonoBehaviour m && !c.destroyed) Engine.Call(m, method, value);
+			foreach (Component c in components.ToArray()) if (c is MonoBehaviour m && !c.destroyed) Engine.SafeCall(m, method, value);
 		}
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
@@ -245,7 +246,7 @@ namespace UnityEngine
 				if (gameObject != null && gameObject.activeInHierarchy && this is MonoBehaviour)
 				{
 					if (value) Engine.Enable(this);
-					else Engine.Call(this, "OnDisable");
+					else Engine.SafeCall(this, "OnDisable");
 				}
 			}
 		}

@@ -52,7 +52,7 @@ public class CheckPointManager : MonoBehaviour
 
 	private void TimeExpired()
 	{
-		RaceManager.instance.Finished(RaceConst.FinishReason.Timeout);
+		RaceManager.instance.Finished(RaceConst.RACE_FINISHED_NOTIME);
 	}
 
 	public void NextCheckPoint(bool newLap)

@@ -8,7 +8,7 @@ public class PropPointItem : ItemBase
 
 	void OnDrawGizmos()
 	{
-		if (type == RaceConst.PropItemType.N2O) {
+		if (type == RaceConst.PropItemType.NITRO) {
 			Gizmos.DrawIcon(transform.position, "btn_n2o_val.png", false);
 		} else {
 			Gizmos.DrawIcon(transform.position, "icon_racingline.tif", false);
@@ -40,7 +40,7 @@ public class PropPointManager : MonoBehaviour
 			if (items[i] != t) {
 				v = items[i].transform.position;
 				v.y += 0.3f;
-				if (items[i].type == RaceConst.PropItemType.N2O) {
+				if (items[i].type == RaceConst.PropItemType.NITRO) {
 					g = Instantiate(prefabProperties[0], v, items[i].transform.rotation) as GameObject;
 				} else {
 					g = Instantiate(prefabProperties[1], v, items[i].transform.rotation) as GameObject;

@@ -32,7 +32,7 @@ public class RaceStatusCountDown : RaceStatusItem {
 		mgr.ScreenNeverSleep();
 		SwitchPreviewStep(ViewStep.ViewSide,mgr.racer.carTransform.position,
 		                  mgr.racer.carTransform.rotation,-200);
-		mgr.sound.PlayToolSound(mgr.PlayerCount>1?SoundController.SoundType.AUDIO_FLAG2:SoundController.SoundType.AUDIO_FLAG1);
+		mgr.sound.PlayToolSound(mgr.PlayerCount>1?SoundController.SoundType.AUDIO_CARMULTI:SoundController.SoundType.AUDIO_CARSOLO);
 		UMengConstant.CheckFirstIntoRaceAfterAnim();
 	}
 	

@@ -18,7 +18,7 @@ public class VehicleInfo {
 	public WMCar_EngineData engineData;
 	public CarInfo carInfo;
 	
-	public VehicleInfo(bool isHero,string namePlayer,string imgHead,CarInfo info,System.Nullable<float> intelligent)
+	public VehicleInfo(bool isHero,string namePlayer,string imgHead,CarInfo info,System.Nullable<float> intelligent = null)
 	{
 		this.carInfo = info;
 		this.isHero = isHero;

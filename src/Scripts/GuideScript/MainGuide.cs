@@ -107,7 +107,7 @@ public class MainGuide : AbstractGuide
 		primaryView.btnLoginAward.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.top, 
+			(int)GuideConstant.DirectionEnum.TOP, 
 			646,
 			new UIEventListener.VoidDelegate(Step02Event));
 	}
@@ -171,7 +171,7 @@ public class MainGuide : AbstractGuide
 		signInView.btnSignIn.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.left, 
+			(int)GuideConstant.DirectionEnum.LEFT, 
 			647,
 			new UIEventListener.VoidDelegate(Step04Event02));
 		
@@ -220,7 +220,7 @@ public class MainGuide : AbstractGuide
 		primaryView.btnOffline.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.bottom, 
+			(int)GuideConstant.DirectionEnum.BOTTOM, 
 			648,
 			new UIEventListener.VoidDelegate(Step05Event));
 	}

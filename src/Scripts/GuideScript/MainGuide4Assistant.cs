@@ -55,10 +55,10 @@ public class MainGuide4Assistant : AbstractGuide
 		primaryView.btnAssistant.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.left, 
+			(int)GuideConstant.DirectionEnum.LEFT, 
 			657,
 			new UIEventListener.VoidDelegate(Step01Event),
-			new Vector3(-60.0f, 0.0f, 0.0f), new Vector3(-60.0f, 0.0f, 0.0f));
+			new Vector3[] {new Vector3(-60.0f, 0.0f, 0.0f), new Vector3(-60.0f, 0.0f, 0.0f)});
 	}
 	
 	private void Step01Event(GameObject button)
@@ -128,17 +128,17 @@ public class MainGuide4Assistant : AbstractGuide
 		assistantUpgradeView.panLevelNext.GetComponent<AbstractWidget>().ShowGuide(
 			null, 
 			mask.depth,
-			(int)ItemGuideWidget.DirecionEnum.right, 
+			(int)GuideConstant.DirectionEnum.RIGHT, 
 			null,
 			null);
 		
 		assistantUpgradeView.btnUpgrade.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.top, 
+			(int)GuideConstant.DirectionEnum.TOP, 
 			651,
 			new UIEventListener.VoidDelegate(Step03Event),
-			new Vector3(-50.0f, 0.0f, 0.0f), new Vector3(-44.0f, 0.0f, 0.0f));
+			new Vector3[] {new Vector3(-50.0f, 0.0f, 0.0f), new Vector3(-44.0f, 0.0f, 0.0f)});
 	}
 	
 	private void Step03Event(GameObject button)
@@ -206,10 +206,10 @@ public class MainGuide4Assistant : AbstractGuide
 		primaryView.titleBar.btnBack.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.middle, 
+			(int)GuideConstant.DirectionEnum.NONE, 
 			654,
 			new UIEventListener.VoidDelegate(Step05Event),
-			new Vector3(13.0f, -2.0f, 0.0f), new Vector3(13.0f, 7.0f, 0.0f));
+			new Vector3[] {new Vector3(13.0f, -2.0f, 0.0f), new Vector3(13.0f, 7.0f, 0.0f)});
 	}
 	
 	private void Step05Event(GameObject button)
@@ -249,7 +249,7 @@ public class MainGuide4Assistant : AbstractGuide
 		primaryView.btnLicenseExam.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.top, 
+			(int)GuideConstant.DirectionEnum.TOP, 
 			658,
 			new UIEventListener.VoidDelegate(Step06Event));
 	}

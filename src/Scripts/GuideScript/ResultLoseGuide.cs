@@ -58,7 +58,7 @@ public class ResultLoseGuide : AbstractGuide
 			resultView.btnRetry.ShowGuide(
 				null, 
 				mask.depth, 
-				(int)ItemGuideWidget.DirecionEnum.bottom, 
+				(int)GuideConstant.DirectionEnum.BOTTOM, 
 				641,
 				new UIEventListener.VoidDelegate(Step01Event));
 		}

@@ -122,7 +122,7 @@ public class ResultRewardGuide : AbstractGuide
 				item.ShowGuide(
 					new List<string>{"ImgTreasure", "ImgGet", "LabelItemGet"},
 					mask.depth, 
-					(int)ItemGuideWidget.DirecionEnum.middle, 
+					(int)GuideConstant.DirectionEnum.NONE, 
 					644,
 					new UIEventListener.VoidDelegate(Step02Event02));
 			}
@@ -221,7 +221,7 @@ public class ResultRewardGuide : AbstractGuide
 			view.TreasureSpecial.ShowGuide(
 				new List<string>{"ImgTreasure", "ImgGet", "LabelItemGet"},
 				mask.depth, 
-				(int)ItemGuideWidget.DirecionEnum.middle, 
+				(int)GuideConstant.DirectionEnum.NONE, 
 				644,
 				new UIEventListener.VoidDelegate(Step04Event));
 		}
@@ -300,7 +300,7 @@ public class ResultRewardGuide : AbstractGuide
 		view.btnMain.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.bottom, 
+			(int)GuideConstant.DirectionEnum.BOTTOM, 
 			645,
 			new UIEventListener.VoidDelegate(Step06Event));
 	}

@@ -67,7 +67,7 @@ public class ResultRewardGuide4Assistant : AbstractGuide
 		view.btnMain.ShowGuide(
 			null, 
 			mask.depth, 
-			(int)ItemGuideWidget.DirecionEnum.bottom, 
+			(int)GuideConstant.DirectionEnum.BOTTOM, 
 			645,
 			new UIEventListener.VoidDelegate(Step01Event));
 	}

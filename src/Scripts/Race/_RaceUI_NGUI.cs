@@ -170,7 +170,7 @@ public class RaceUI_NGUI : RaceUIBase
         btnTurnLeft.Setup(TurnLeftPressedImp, TurnLeftReleaseImp);
         btnTurnRight.Setup(TurnRightPressedImp, TurnRightReleaseImp);
         buttons = new RaceUI_ButtonX[2] { btnTurnLeft, btnTurnRight };
-        SwitchInputMode((GameSettings.ControlWay != 1) ? RaceUIBase.InputMode.Key : RaceUIBase.InputMode.Screen, true);
+        SwitchInputMode((GameSettings.ControlWay != 1) ? RaceUIBase.InputMode.SensorMode : RaceUIBase.InputMode.ScreenMode, true);
         if (!GameSettings.GravitySensorEnable)
         {
             btnSwitchInput.gameObject.SetActive(false);
@@ -273,7 +273,7 @@ public class RaceUI_NGUI : RaceUIBase
 
     protected override void UpdateControls()
     {
-        if (inputMode == RaceUIBase.InputMode.Screen)
+        if (inputMode == RaceUIBase.InputMode.ScreenMode)
         {
             Touch[] array = Input.touches;
             for (int i = 0; i < array.Length; i++)
@@ -457,7 +457,7 @@ public class RaceUI_NGUI : RaceUIBase
 
     public void SwitchInputImp()
     {
-        if (inputMode == RaceUIBase.InputMode.Screen)
+        if (inputMode == RaceUIBase.InputMode.ScreenMode)
         {
             SwitchInputSensor();
             spriteGravityTip.cachedGameObject.SetActive(true);
@@ -527,7 +527,7 @@ public class RaceUI_NGUI : RaceUIBase
     {
         if (RaceConst.IsNewGuideLevel)
         {
-            if (InputMode.Screen != inputMode)
+            if (InputMode.ScreenMode != inputMode)
             {
                 SwitchInputScreen();
             }

@@ -6,6 +6,8 @@ public class RaceUI_Num : AbstractWidget
 
     public GameObject objCached;
 
+    protected Transform cachedTransform;
+
     private int currentValue;
 
     protected int positions;

@@ -146,7 +146,9 @@ public class BattleLevelController : AbstractController
 				null,
 				GiftInfoModel.GetOnlinePower(),
 				null,
-				0
+				0,
+				null,
+				null
 			);
 		}
 	}

@@ -16,6 +16,13 @@ public class BattleRewardController : AbstractController {
 
 	public void Awake() {
 		this.view.delBack = this.Back;
+		// 按钮在预制体上的 onClick
+		EventDelegate.Add(this.view.btnTime.onClick, GetRewardTime);
+		EventDelegate.Add(this.view.btnCrash.onClick, GetRewardCrash);
+		EventDelegate.Add(this.view.btnDrift.onClick, GetRewardDrift);
+		EventDelegate.Add(this.view.btnTimeGift.onClick, GetGiftTime);
+		EventDelegate.Add(this.view.btnCrashGift.onClick, GetGiftCrash);
+		EventDelegate.Add(this.view.btnDriftGift.onClick, GetGiftDrift);
 	}
 	
 	public void GetRewardTime() {
@@ -153,7 +160,7 @@ public class BattleRewardController : AbstractController {
 			this.view.labelTimeReward.text = ItemBattleRuleDetailTableColWidget.GetRewardContentByPos(1, reward.pos);
 			if (reward.status > 0) {
 				this.view.labelButtonTime.text = "已领取";
-				this.view.btnTime.gameObject.GetComponent<BoxCollider>().enabled = false;
+				this.view.btnTime.isEnabled = false;
 			}
 			if (reward.pos > 9) {
 				this.view.labelTimeGift.gameObject.SetActive(false);
@@ -174,7 +181,7 @@ public class BattleRewardController : AbstractController {
 			this.view.labelCrashReward.text = ItemBattleRuleDetailTableColWidget.GetRewardContentByPos(2, reward.pos);
 			if (reward.status > 0) {
 				this.view.labelButtonCrash.text = "已领取";
-				this.view.btnCrash.gameObject.GetComponent<BoxCollider>().enabled = false;
+				this.view.btnCrash.isEnabled = false;
 			}
 			if (reward.pos > 9) {
 				this.view.labelCrashGift.gameObject.SetActive(false);
@@ -195,7 +202,7 @@ public class BattleRewardController : AbstractController {
 			this.view.labelDriftReward.text = ItemBattleRuleDetailTableColWidget.GetRewardContentByPos(5, reward.pos);
 			if (reward.status > 0) {
 				this.view.labelButtonDrift.text = "已领取";
-				this.view.btnDrift.gameObject.GetComponent<BoxCollider>().enabled = false;
+				this.view.btnDrift.isEnabled = false;
 			}
 			if (reward.pos > 9) {
 				this.view.labelDriftGift.gameObject.SetActive(false);

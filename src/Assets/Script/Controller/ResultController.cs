@@ -241,8 +241,9 @@ public class ResultController : AbstractController
 
             if (selectedLevelInfo.IsRacingLevel)
             {
-                if (GameSettings.GetLevelFirstPass(selectedLevelInfo.Id) == -1)
+                if (GameSettings.GetLevelFirstPass(selectedLevelInfo.Id) == (int)BooleanEnum.FALSE)
                 {
+                    GameSettings.SetLevelFirstPass(selectedLevelInfo.Id, true);
                     UMengConstant.CheckFirstPassRace(selectedLevelInfo, medalCount);
 
                     GameSettings.AnyRaceLevelPassed = 1;
@@ -586,7 +587,11 @@ public class ResultController : AbstractController
 
     public override void Back(GameObject button)
     {
-        delBack(button);
+        // 结算动画播完前还没有返回的去处
+        if (delBack != null)
+        {
+            delBack(button);
+        }
     }
 
     public static AbstractController Create(RaceRegister[] registers)

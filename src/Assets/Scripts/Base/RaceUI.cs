@@ -5,7 +5,8 @@ public enum RaceStatus
     Ready = 1,
     Racing = 2,
     Paused = 3,
-    Stoped = 4
+    Stoped = 4,
+    Max = 5
 }
 
 public interface RaceUI

@@ -140,7 +140,7 @@ public class ItemLevelWidget : AbstractWidget
     {
         if (info.Belong.Equals(LevelInfo.LevelModeEnum.special.ToString()))
         {
-            if (!info.LockedLevel && info.IsNew)
+            if (!info.LockedLevel && GameSettings.GetLevelNewUnlock(info))
             {
                 GameSettings.SetLevelNewUnlock(info, false);
 

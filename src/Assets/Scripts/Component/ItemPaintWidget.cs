@@ -64,6 +64,9 @@ public class ItemPaintWidget : AbstractWidget
         this.index = index;
         this.levelInfo = levelInfo;
         this.delResetBtnBuy = del;
+        // 预制体上 toggle 的分组和 onChange
+        toggle.group = 2;  // 魔数
+        EventDelegate.Add(toggle.onChange, OnChange);
         PaintInfo info = CarInfoModel.GetSelected().PaintArray[index];
         GetComponent<UIButton>().enabled = false;
         GetComponent<UIButton>().disabledColor = info.Color1;

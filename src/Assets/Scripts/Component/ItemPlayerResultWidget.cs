@@ -81,7 +81,7 @@ public class ItemPlayerResultWidget : AbstractWidget
         }
 
         if ((r.currentLap >= info.Round
-            && (t <= info.TimeLimit || info.ModeId == LevelInfo.LevelModeId.round))
+            && (t <= info.TimeLimit || info.ModeId == ModeInfoData.MODE_RANK))
             || index < heroIndex)
         {
             timeStr = Utils.ConvertTime2String(t);
@@ -172,22 +172,22 @@ public class ItemPlayerResultWidget : AbstractWidget
                 LevelInfo info = LevelInfoModel.GetSelected();
                 switch (info.ModeId)
                 {
-                    case LevelInfo.LevelModeId.sketchy:
+                    case ModeInfoData.MODE_TIME:
                         score = 0;
                         break;
-                    case LevelInfo.LevelModeId.round:
+                    case ModeInfoData.MODE_RANK:
                         score = 0;
                         break;
-                    case LevelInfo.LevelModeId.destruction:
+                    case ModeInfoData.MODE_IMPACT:
                         score = Player.destoryCars;
                         break;
-                    case LevelInfo.LevelModeId.collector:
+                    case ModeInfoData.MODE_COIN:
                         score = Player.coins;
                         break;
-                    case LevelInfo.LevelModeId.survive:
+                    case ModeInfoData.MODE_SURVIVOR:
                         score = Player.lifeCount;
                         break;
-                    case LevelInfo.LevelModeId.drift:
+                    case ModeInfoData.MODE_DRIFT:
                         score = Mathf.RoundToInt(Player.driftDistance);
                         break;
                     default:

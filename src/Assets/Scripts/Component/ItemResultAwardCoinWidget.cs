@@ -16,13 +16,13 @@ public class ItemResultAwardCoinWidget : AbstractWidget
         this.labelCount.text = count;
     }
 
-    public static ItemPlayerResultWidget Create(GameObject parent, string itemName, string count)
+    public static ItemResultAwardCoinWidget Create(GameObject parent, string itemName, string count)
     {
         GameObject tree = Instantiate(Resources.Load("Prefab/Component/ItemResultAwardCoin")) as GameObject;
         tree.transform.parent = parent.transform;
         tree.transform.localScale = parent.transform.localScale;
         tree.transform.localEulerAngles = parent.transform.localEulerAngles;
         tree.GetComponent<ItemResultAwardCoinWidget>().Init(itemName, count);
-        return tree.GetComponent<ItemPlayerResultWidget>();
+        return tree.GetComponent<ItemResultAwardCoinWidget>();
     }
 }

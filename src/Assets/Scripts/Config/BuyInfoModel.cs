@@ -37,13 +37,13 @@ public class BuyInfoModel {
 		return BuyInfoData.datas[buyId];
 	}
 
-        public static void Buy(int buyId, string itemName, AbstractController parent, Constant.VoidStringDelegate delAfterSuccess, UIEventListener.VoidDelegate delAfterFail, params object[] args) {
+        public static void Buy(int buyId, string itemName, AbstractController parent, Constant.VoidStringDelegate delAfterSuccess, UIEventListener.VoidDelegate delAfterFail = null, params object[] args) {
                 BuyInfo info = GetInfo(buyId);
 
                 Buy(info, itemName, parent, delAfterSuccess, delAfterFail, args);
         }
 
-        public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew, params object[] args) {
+        public static void Buy(BuyInfo info, string itemNameNew, AbstractController parent, Constant.VoidStringDelegate delAfterSuccessNew, UIEventListener.VoidDelegate delAfterFailNew = null, params object[] args) {
                 //args==0,if isBuyDirectly==true
                 if(GameSettings.PayForbided)
                 {

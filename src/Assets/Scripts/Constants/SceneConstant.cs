@@ -50,7 +50,7 @@ public class SceneConstant : MonoBehaviour {
 		sceneIndex = 0;
 	}
 	
-	public static void ShowCommonScene(int scene, int branchLast = 0) {
+	public static void ShowCommonScene(int scene = (int)SceneEnum.Primary, int branchLast = 0) {
 		sceneIndex = scene;
 		sceneLast = GetSceneLast(sceneIndex, branchLast);
 		Application.LoadLevel("CommonScene");

@@ -20,7 +20,7 @@ public class PlayerInfo
 	
 	public PlayerInfo(int levelId, int position, int carId, int nameId
 	                  , string imgHead, float intelligent, float maxSpeed
-	                  , float accele, float control, int crash, int? carPaintId) {
+	                  , float accele, float control, int crash, int? carPaintId = null) {
 		this.levelId = levelId;
 		this.position = position; 
 		this.carId = carId;

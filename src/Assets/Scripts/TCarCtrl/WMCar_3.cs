@@ -105,7 +105,7 @@ public class WMCar_3 : WMCar {
     public override void EatAProp(RaceConst.PropItemType type)
     {
         inPropProcessing = true;
-        if (type == RaceConst.PropItemType.HitBox)
+        if (type == RaceConst.PropItemType.NITRO)
         {
             FixupARandomProperty(2);
         }

@@ -26,7 +26,7 @@ public class WMCar_4 : WMCar {
 		RaceConst.Setup(info);
         SetupCameraPoint ();
 		SetupImactFire ();
-        if (RaceManager.levelConfig.mode == RaceConst.RaceMode.CRAZY_MODE)
+        if (RaceManager.levelConfig.mode == (int)RaceConst.RaceMode.Servival)
         {
             SetupShieldMask();
         }
@@ -200,7 +200,7 @@ public class WMCar_4 : WMCar {
 			return;
 		}
 		StrikeCar((WMCar_5)this.strikeCar, Vector3.zero, Vector3.zero);
-        if (RaceManager.levelConfig.mode == RaceConst.RaceMode.CRAZY_MODE)
+        if (RaceManager.levelConfig.mode == (int)RaceConst.RaceMode.Servival)
         {
             DecreaseShieldLevel(strikeCar);
         }
@@ -267,7 +267,7 @@ public class WMCar_4 : WMCar {
                                 Invoke("StrikeATrafficCar", 0.1f);
                             }
                         }
-                        else if(RaceManager.levelConfig.mode == RaceConst.RaceMode.NORMAL)
+                        else if(RaceManager.levelConfig.mode == (int)RaceConst.RaceMode.Impact)
                         {
                             raceMgr.raceUI.ShowStatusText(i18n.GetString(240));
                         }

@@ -416,6 +416,12 @@ public static class Constant {
         TRUE = 1,
         FALSE = -1,
     }
+    // 奖章等级（与LevelInfo.MedalRankEnum同序）
+    public enum Star {
+        GOLD = 0,
+        SILVER = 1,
+        COPPER = 2,
+    }
 	public const int VAL_PASS_GOLD = 1;
 	public const int VAL_PASS_SILVER = 2;
 	public const int VAL_PASS_COPPER = 3;

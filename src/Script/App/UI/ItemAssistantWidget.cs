@@ -86,7 +86,7 @@ public class ItemAssistantWidget : AbstractWidget {
 			pos, role, chatStr, hasNextChat, del);
 	}
 
-	public static ItemAssistantWidget Create(GameObject parent, int minDepth, Vector3 pos, string chatStr, bool hasNextChat, UIEventListener.VoidDelegate del) {
+	public static ItemAssistantWidget Create(GameObject parent, int minDepth, Vector3 pos, string chatStr = null, bool hasNextChat = false, UIEventListener.VoidDelegate del = null) {
 		return Create(parent, minDepth, pos, "ROLE_YSD_GL", chatStr, hasNextChat, del);
 	}
 

@@ -60,6 +60,9 @@ public class ItemClassTabWidget : AbstractWidget {
 	public ItemClassTabWidget Init(Constant.VoidVoidDelegate delAfterChange, int index, int countChild) {
 		this.delAfterChange = delAfterChange;
 		indexClass = index;
+		// 预制体上 toggle 的分组和 onChange
+		toggle.group = 1;  // 魔数
+		EventDelegate.Add(toggle.onChange, OnChange);
 		string imgClass = GameData.CLASS_SEQ[index].ToLowerInvariant();
 		imgBackground.spriteName = IMG_CLASS_BACK + imgClass;
 		imgCheckmark.spriteName = IMG_CLASS_FORE + imgClass;

@@ -16,7 +16,7 @@ public class PaintInfo {
 	public PaintInfo(){
 		
 	}
-	public PaintInfo(int id,int carId,string matColor,string matGlass,string matImg,int color1,int color2,int? typeId,bool locked,int? buyId){
+	public PaintInfo(int id,int carId,string matColor,string matGlass,string matImg,int color1,int color2,int? typeId=null,bool locked=false,int? buyId=null){
 		_id=id;
 		_carId=carId;
 		_matColor=matColor;

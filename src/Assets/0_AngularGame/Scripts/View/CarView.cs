@@ -342,7 +342,7 @@ public class CarView : AbstractView {
 			SimpleCarGuide.Create(panMain.transform.parent.gameObject,0,this);
 		}
 		
-		if (null==GameObject.FindGameObjectWithTag(Constant.VIEW_GUIDE)){
+		if (null==GameObject.FindGameObjectWithTag(Constant.TAG_VIEW_GUIDE)){
 			UMengConstant.CheckFirstGarageView();
 		}
 	}
@@ -370,7 +370,7 @@ public class CarView : AbstractView {
 			else{
 				double timeSecondsLast=Convert.ToDouble(GameSettings.TestDriveGiftTime);
 				double timeSecondsCurrent=(new TimeSpan(DateTime.Now.Ticks)).TotalSeconds;
-				giftCountDownTime=Constant.TIME_2_HOURS-(int)(timeSecondsCurrent-timeSecondsLast);
+				giftCountDownTime=GameData.VAL_TIME_GIFT_TEST_DRIVE-(int)(timeSecondsCurrent-timeSecondsLast);
 				
 				if(giftCountDownTime<=0||timeSecondsCurrent-timeSecondsLast<0){
 					btnTestDirve.Hide();
@@ -428,7 +428,7 @@ public class CarView : AbstractView {
 	
 	/////////////////////////////////////////////////////////////////////////////
 
-	private int giftCountDownTime=Constant.TIME_2_HOURS;//2小时更新减法
+	private int giftCountDownTime=GameData.VAL_TIME_GIFT_TEST_DRIVE;//2小时更新减法
 	
 	private void OnApplicationPause(bool isPause) {
 		if (isPause){
@@ -564,7 +564,7 @@ public class CarView : AbstractView {
 			
 			if (GameSettings.TestCarId==info.Id){
 				//重新赋予一次试车机会
-				if (GameSettings.HasTestChance==Constant.TRUE){
+				if (GameSettings.HasTestChance==(int)BooleanEnum.TRUE){
 					GameSettings.RecoverTestChance();
 				}
 				
@@ -620,7 +620,7 @@ public class CarView : AbstractView {
 		effectUpgradePerformance01=ParticleConstant.ShowEffectUpgradePerformance01(panSymbol,labelPerformanceScore.transform,labelPerformanceScore);
 		effectUpgradePerformance02=ParticleConstant.ShowEffectUpgradePerformance02(panSymbol,labelPerformanceScore.transform,labelPerformanceScore);
 		
-		if (GameSettings.SoundSwitch==GameData.ITEM_VALUE_SWITCH_ON){
+		if (GameSettings.SoundSwitch==(int)GameSettings.SwitchEnum.ON){
 			soundUpgrade.Play();
 		}
 	}

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class NetController : MonoBehaviour
 {
-    private static String SERVER_PRE = "http://203.0.113.10:9814/gamecenter/";
+    private static String SERVER_PRE = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://203.0.113.10:9814/gamecenter/";
 
     private DialogLoadingController dialogLoading;
 

@@ -160,6 +160,7 @@ public class First_RaceMode : HelpStepBase
     public override void Hide()
     {
         base.Hide();
+        GameSettings.SetFirstRaceOfMode(RaceManager.levelConfig.mode, false);
         RaceUI_ModeInfo.instance.EnableSkipButton(true);
     }
 }

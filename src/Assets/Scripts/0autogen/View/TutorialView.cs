@@ -44,6 +44,7 @@ public class TutorialView : MonoBehaviour
     public void Setup(RaceUI_NGUI ui,UIEventListener.VoidDelegate scrHandler)
     {
         UIEventListener.Get(screen.gameObject).onClick = OnScreenClicked;
+        UIEventListener.Get(btnSkip).onClick = delegate(GameObject go) { SkipTutorial(); };
         screenClickHandler = scrHandler;
         raceUI = ui;
     }

@@ -173,7 +173,7 @@ public class LevelController : AbstractController
 
     protected void ShowCarSelectInvoke()
     {
-        SceneConstant.ReplaceScene(this, SceneConstant.SceneEnum.carView, SceneConstant.DialogEnum.normal);
+        SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Level, (int)SceneConstant.SceneEnum.Car);
     }
 
     public void Init(CommonController controller)

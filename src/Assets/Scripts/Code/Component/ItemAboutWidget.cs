@@ -45,7 +45,7 @@ public class ItemAboutWidget : AbstractWidget
 		labelCopyrightTitle.text = i18n.GetString(407);
 		if (!Constant.isDemo)
 		{
-			if (PlatformUtil.Instance.Pay_GetWMChannelID().Equals("1030"))
+			if ("1030".Equals(PlatformUtil.Instance.Pay_GetWMChannelID()))
 			{
 				labelCopyrightContent.text = String.Format(i18n.GetString(408), "炫彩互动（中国电信）");
 			}

@@ -132,9 +132,7 @@ public class MainController : AbstractController {
     private void ShowSetting(GameObject button)
     {
         //创建设置对话框
-        SettingController settingController = SettingController.Create(this,null);
-        settingController.isRacing = false;
-        settingController.gameObject.GetComponentInChildren<Camera>().GetComponent<AudioListener>().enabled = true;
+        OptionController.Create(this, (int)OptionController.OptionEnum.SETTING, null);
 	}
 
     // 单机 按钮

@@ -35,21 +35,21 @@ public class EntityRaceInfo  {
 		}
 		
 		switch (this.matchType) {
-		case (short)CarConstant.RaceType.TIME:
+		case (short)ModeInfoData.MODE_TIME:
 			this.bgColor = COLOR_TIME;
 			this.resEffect = "Prefab/Particle/EffectProp01";
 			this.optionTabIndex = 1;
 			this.modeImg = "ico_modeTime";
 			this.awardColor = new Color(0f, 0.4f, 1f);
 			break;
-		case (short)CarConstant.RaceType.CRASH:
+		case (short)ModeInfoData.MODE_IMPACT:
 			this.bgColor = COLOR_IMPACT;
 			this.resEffect = "Prefab/Particle/EffectProp02";
 			this.optionTabIndex = 2;
 			this.modeImg = "ico_modeImpact";
 			this.awardColor = new Color(1f, 0f, 0f);
 			break;
-		case (short)CarConstant.RaceType.DRIFT:
+		case (short)ModeInfoData.MODE_DRIFT:
 			this.bgColor = COLOR_DRIFT;
 			this.resEffect = "Prefab/Particle/EffectProp03";
 			this.optionTabIndex = 3;

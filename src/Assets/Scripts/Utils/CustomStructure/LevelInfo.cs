@@ -57,7 +57,7 @@ public class LevelInfo
     public LevelInfo(int id, int? chapterId, string belong, int nameMapId, string mapId, string mapImg,
         int difficulty, int modeId, int conditionGold, int conditionSilver, int conditionCopper, int timeLimit,
         int propId, int trafficId, string coinQuantityStr, bool isDirectionPositive, int round, bool isCarLimit,
-        int? carId, int countPlayer, float ratioAI, float ratioTime, int? giftId)
+        int? carId, int countPlayer, float ratioAI = 1f, float ratioTime = 1f, int? giftId = null)
     {
         this.id = id;
         this.chapterId = chapterId != null ? (int) chapterId : -1;
@@ -214,8 +214,8 @@ public class LevelInfo
     {
         get
         {
-            return (IsDirectionPositive ? i18n.GetString((int) TextsLabelIdEnums.DIRECTION_POSITIVE) : i18n.GetString((int) TextsLabelIdEnums.DIRECTION_NEGATIVE)) + i18n.GetString((int) TextsLabelIdEnums.CONDITION_PASS)
-                   + string.Format(i18n.GetString((int) TextsLabelIdEnums.LAP_NUMBER), Round);
+            return (IsDirectionPositive ? i18n.GetString(StringData.STR_MAP_FORWARD) : i18n.GetString(StringData.STR_MAP_BACKWARD)) + i18n.GetString(StringData.STR_COMMON_SEPARATOR_CAESURA)
+                   + string.Format(i18n.GetString(StringData.STR_MAP_LAP), Round);
         }
     }
 
@@ -323,7 +323,7 @@ public class LevelInfo
 
     public string GetConditionPassShow()
     {
-        if (modeId == (int) EntityRaceInfo.RaceModeEnum.TIME)
+        if (modeId == ModeInfoData.MODE_TIME)
         {
             return string.Format(i18n.GetString(this.ModeInfo.DescId), Utils.ConvertTime2String(ConditionPass));
         }
@@ -339,18 +339,18 @@ public class LevelInfo
         {
             switch (modeId)
             {
-                case (int)EntityRaceInfo.RaceModeEnum.LAP:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_LAP), condition);
-                case (int)EntityRaceInfo.RaceModeEnum.TIME:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_TIME), Utils.ConvertTime2String(condition));
-                case (int)EntityRaceInfo.RaceModeEnum.SCORE:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_SCORE), condition);
-                case (int)EntityRaceInfo.RaceModeEnum.LAP_TIME:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_LAP_TIME), condition);
-                case (int)EntityRaceInfo.RaceModeEnum.MIX_SCORE_LAP_TIME:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_MIX_SCORE_LAP_TIME), condition);
-                case (int)EntityRaceInfo.RaceModeEnum.SURVIVAL:
-                    return string.Format(i18n.GetString((int)TextsLabelIdEnums.CONDITION_SURVIVAL), condition);
+                case ModeInfoData.MODE_RANK:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_RANK_CONDITION), condition);
+                case ModeInfoData.MODE_TIME:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_TIME_CONDITION), Utils.ConvertTime2String(condition));
+                case ModeInfoData.MODE_IMPACT:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_IMPACT_CONDITION), condition);
+                case ModeInfoData.MODE_COIN:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_COIN_CONDITION), condition);
+                case ModeInfoData.MODE_DRIFT:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_DRIFT_CONDITION), condition);
+                case ModeInfoData.MODE_SURVIVOR:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_SURVIVOR_CONDITION), condition);
                 default:
                     return string.Empty;
             }
@@ -385,11 +385,11 @@ public class LevelInfo
         string str = null;
         if (this.isCarLimit)
         {
-            str = i18n.GetString((int) TextsLabelIdEnums.CAR_SPECIAL);
+            str = i18n.GetString(StringData.STR_LEVEL_RESTRICTION);
         }
         else
         {
-            str = i18n.GetString((int) TextsLabelIdEnums.CAR_RANDOM);
+            str = i18n.GetString(StringData.STR_LEVEL_RECOMMEND);
         }
         return str + i18n.GetString(this.carInfo.NameId);
     }

@@ -181,7 +181,6 @@ public class PlatformUtil {
     }
 #endif
 
-#if UNITY_ANDROID
     static public DateTime? GetOnlineDemoTime() {
         string online = UMengConstant.GetConfigParams("switch_demo", true);
         if (!string.IsNullOrEmpty(online)) {
@@ -198,12 +197,10 @@ public class PlatformUtil {
         }
         return null;
     }
-#endif
 
-#if UNITY_ANDROID
     static public bool IsUCChannel() {
         string mainChannel = GetMainChannelId();
-        if (mainChannel.StartsWith("MM_")) {
+        if (mainChannel != null && mainChannel.StartsWith("MM_")) {
             string[] ucArray = PlatformConstant.UCChannelArray;
             for (int i = 0; i < ucArray.Length; i++) {
                 if (mainChannel.Equals(ucArray[i])) {
@@ -213,6 +210,5 @@ public class PlatformUtil {
         }
         return false;
     }
-#endif
 
 }

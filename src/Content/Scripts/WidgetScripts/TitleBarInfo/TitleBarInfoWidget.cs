@@ -322,11 +322,7 @@ public class TitleBarInfoWidget : AbstractWidget
 	}
 	
 	private void ShowSetting(GameObject button){
-		SettingController controller = SettingController.Create(parentController, UpdateHeroInfo);
-		//check is racing
-		controller.isRacing = false;
-		
-		controller.gameObject.GetComponentInChildren<Camera>().GetComponent<AudioListener>().enabled = true;
+		OptionController.Create(parentController, (int)OptionController.OptionEnum.SETTING, commonController);
 	}
 	
 	private void ShowOption(GameObject button){

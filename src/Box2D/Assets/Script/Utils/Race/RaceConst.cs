@@ -94,6 +94,12 @@ public class RaceConst
 	public const int	DRIFT_STOP_REASON_CRASH_AI		= 3;			// 漂移停止原因:撞AI车	
 	public const int	DRIFT_STOP_REASON_CRASH_BARRICADE= 4;			// 漂移停止原因:撞路障
 	
+	public enum VehicleDriftedStopReason
+	{
+		CONTROL = DRIFT_STOP_REASON_TIMEUP,		// 漂移控制结束(时间到), 保留倍数
+		OTHER   = DRIFT_STOP_REASON_CRASH_ROAD	// 撞车等其它原因, 倍数断开
+	}
+	
 	public const float NOCRASH_TIME = 2f;
 	public const float NEEDRESET_SPEED 	= 20f;
 	public const float NEEDRESET_STARTTIME = 7f;
@@ -117,9 +123,9 @@ public class RaceConst
 		Circuit    = 0,
 		TimeAttack = 1,
 		Impact	   = 2,
-		Drift      = 3,
+		Coin       = 3,
 		Servival   = 4,
-		Coin       = 5
+		Drift      = 5
 	}
 	
 	public static readonly string[] raceModeIcons = 

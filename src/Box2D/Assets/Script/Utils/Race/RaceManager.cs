@@ -123,7 +123,13 @@ public class RaceManager : MonoBehaviour
 	private int playerCount;
 	private float updateInterval = 2.0f; 
 		
-	public int finishedStatus;	
+	public int finishedStatus = FinishedStatus.None;	
+	
+	// 比赛结束的状态: RaceConst.RACE_FINISHED_*, 未结束为None
+	public static class FinishedStatus
+	{
+		public const int None = -1;
+	}
 
 	private bool enableNeverSleepMode = false;
 	
@@ -212,11 +218,11 @@ public class RaceManager : MonoBehaviour
 	private void SetupStatusItems()
 	{
 		statusItems = new RaceStatusItem[(int)RaceStatus.Max];
-		statusItems[(int)RaceStatus.Ready]   = new RaceStatusPreview(this, RaceStatus.Ready);
-		statusItems[(int)RaceStatus.Racing]  = new RaceStatusCountDown(this, RaceStatus.Racing);
-		statusItems[(int)RaceStatus.Paused]  = new RaceStatusRaceing(this, RaceStatus.Paused);
-		statusItems[(int)RaceStatus.Stoped]  = new RaceStatusPaused(this, RaceStatus.Stoped);
-		statusItems[(int)RaceStatus.Idle]	 = new RaceStatusStoped(this, RaceStatus.Idle);
+		statusItems[(int)RaceStatus.Idle]    = new RaceStatusPreview(this, RaceStatus.Ready);
+		statusItems[(int)RaceStatus.Ready]   = new RaceStatusCountDown(this, RaceStatus.Racing);
+		statusItems[(int)RaceStatus.Racing]  = new RaceStatusRaceing(this, RaceStatus.Paused);
+		statusItems[(int)RaceStatus.Paused]  = new RaceStatusPaused(this, RaceStatus.Stoped);
+		statusItems[(int)RaceStatus.Stoped]	 = new RaceStatusStoped(this, RaceStatus.Idle);
 	}
 	
 	// Update is called once per frame

@@ -33,7 +33,7 @@ public class CarUpgradeController : AbstractController {
 	}
     private void UpgradeMaxspeedSuccess(string msg) {
         CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
-        GameSettings.UpgradeLevelMaxspeed(ci);
+        GameSettings.UpgradeLevelMaxspeed(ci, null);
         carUpgradeView.UpdateMaxspeed(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Max_{1}",
             ci.Alias, ci.MaxSpeedLevel.FormatDoubleDigit()));
@@ -48,7 +48,7 @@ public class CarUpgradeController : AbstractController {
 	}
     private void UpgradeAcceleSuccess(string msg) {
         CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
-        GameSettings.UpgradeLevelAccele(ci);
+        GameSettings.UpgradeLevelAccele(ci, null);
         carUpgradeView.UpdateAccele(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Acc_{1}",
             ci.Alias, ci.AcceleLevel.FormatDoubleDigit()));
@@ -63,7 +63,7 @@ public class CarUpgradeController : AbstractController {
 	}
     private void UpgradeControlSuccess(string msg) {
         CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
-        GameSettings.UpgradeLevelControl(ci);
+        GameSettings.UpgradeLevelControl(ci, null);
         carUpgradeView.UpdateControl(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Con_{1}",
             ci.Alias, ci.ControlLevel.FormatDoubleDigit()));
@@ -78,7 +78,7 @@ public class CarUpgradeController : AbstractController {
 	}
     private void UpgradeCrashSuccess(string msg) {
         CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
-        GameSettings.UpgradeLevelCrash(ci);
+        GameSettings.UpgradeLevelCrash(ci, null);
         carUpgradeView.UpdateCrash(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Str_{1}",
             ci.Alias, ci.CrashLevel.FormatDoubleDigit()));

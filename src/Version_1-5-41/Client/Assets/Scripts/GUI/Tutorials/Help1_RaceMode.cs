@@ -28,6 +28,7 @@ public class Help1_RaceMode : HelpStepBase
     public override void Hide()
     {
         base.Hide();
+        GameSettings.SetFirstRaceOfMode(RaceManager.levelConfig.mode, false);
         RaceUI_ModeInfo.instance.EnableSkipButton(true);
     }
 }

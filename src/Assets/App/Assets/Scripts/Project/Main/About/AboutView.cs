@@ -31,7 +31,7 @@ public class AboutView : AbstractView
 		labelTXWeibo.text = i18n.GetString(406);
 		labelContact.text = i18n.GetString(407);
 		labelHomepage.text = i18n.GetString(408);
-		if (PlatformUtil.Instance.Pay_GetWMChannelID().Equals("1030"))
+		if ("1030".Equals(PlatformUtil.Instance.Pay_GetWMChannelID()))
 		{
 			labelCopyright.text = string.Format(i18n.GetString(408), "velvonix（talvelio）");
 		}

@@ -1,0 +1,87 @@
+// The scenes of the build, laid out in code: each scene's root objects with the scripts and tags it holds
+// (the Unity scenes themselves are not here). Also the tags the prefabs carry.
+using System;
+using UnityEngine;
+
+namespace Host
+{
+	public static class Scenes
+	{
+		public const string Start = Constant.SCENE_NAME_PRELOAD;
+
+		public static void RegisterAll()
+		{
+			// The screens that stand as their own UI root: the scripts find them by the tag UIRoot.
+			foreach (string view in new[] { "ViewLevel", "ViewCar", "ViewResult", "ViewResultAfterWin", "ViewBattleLevel" })
+				Engine.PrefabTags[view] = Constant.TAG_UI_ROOT;
+			foreach (var pair in new[] {
+				new[] { "ViewStore", Constant.TAG_VIEW_STORE }, new[] { "ViewGuide", Constant.TAG_VIEW_GUIDE },
+				new[] { "ViewLevelDetail", Constant.TAG_VIEW_LEVEL_DETAIL }, new[] { "ViewPause", Constant.TAG_VIEW_PAUSE },
+				new[] { "ViewSignIn", Constant.TAG_VIEW_SIGN_IN }, new[] { "ViewGift", Constant.TAG_VIEW_GIFT },
+				new[] { "TitleBarInfo", Constant.TAG_TITLE_BAR_INFO }, new[] { "ItemMask", Constant.TAG_ITEM_MASK },
+				new[] { "ItemGuide", Constant.TAG_ITEM_GUIDE }, new[] { "DialogLoading", Constant.TAG_DIALOG_LOADING },
+				new[] { "ViewUpgrade", "ViewUpgrade" }, new[] { "ObjPay", Constant.TAG_OBJ_PAY } })
+				Engine.PrefabTags[pair[0]] = pair[1];
+
+			Engine.RegisterScene(Constant.SCENE_NAME_PRELOAD, () => Screen<PreloadController>("ViewPreload"));
+			Engine.RegisterScene(Constant.SCENE_NAME_COMMON, () =>
+			{
+				Menu();
+				Engine.Place<CommonController>(Engine.SceneRoot("CameraBG", Constant.TAG_CAMERA_BG), null);
+			});
+			Engine.RegisterScene(Constant.SCENE_NAME_LOADING, () => Screen<LoadingController>("ViewLoading"));
+			Engine.RegisterScene(Constant.SCENE_NAME_MAIN, () => Screen<MainController>("ViewMain"));
+		}
+
+		/// <summary>A menu scene whose screen is a script on an object under the panel root.</summary>
+		static void Screen<T>(string screen) where T : Component
+		{
+			GameObject view = Engine.SceneRoot(screen);
+			view.transform.parent = Menu().transform;
+			Engine.Place<T>(view, null);
+		}
+
+		/// <summary>What every menu scene holds: the camera, the sound objects, the UI root with its camera and
+		/// its panel root (returned), under which the screens are made.</summary>
+		static GameObject Menu()
+		{
+			GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+			camera.AddComponent<Camera>();
+			camera.AddComponent<AudioListener>();
+			Sounds();
+			GameObject uiRoot = new GameObject("UI Root");
+			uiRoot.AddComponent<UIRoot>();
+			GameObject uiCamera = new GameObject("Camera");
+			uiCamera.transform.parent = uiRoot.transform;
+			uiCamera.AddComponent<Camera>();
+			uiCamera.AddComponent<UICamera>();
+			GameObject panelRoot = new GameObject("PanelRoot") { tag = Constant.TAG_PANEL_ROOT };
+			panelRoot.transform.parent = uiRoot.transform;
+			panelRoot.AddComponent<UIPanel>();
+			return panelRoot;
+		}
+
+		/// <summary>The background music and the sound effects: made once, and kept from scene to scene (AlwayAudio).</summary>
+		static void Sounds()
+		{
+			GameObject go = new GameObject("AudioControl");
+			Engine.Place<AudioControl>(go, control =>
+			{
+				control.soundBackgroundPrefab = SoundPrefab("SoundBackground", Constant.TAG_SOUND_BACKGROUND, true);
+				control.soundEffectPrefab = SoundPrefab("SoundEffect", Constant.TAG_SOUND_EFFECT, false);
+			});
+		}
+
+		static GameObject SoundPrefab(string name, string tag, bool music)
+		{
+			GameObject prefab = Engine.BlankPrefab(name);
+			prefab.tag = tag;
+			AudioSource source = prefab.AddComponent<AudioSource>();
+			source.loop = music;
+			source.playOnAwake = false;
+			if (music) { source.clip = Resources.Load<AudioClip>("Sounds/BGM"); prefab.AddComponent<TweenVolume>().enabled = false; }
+			prefab.AddComponent<AlwayAudio>();
+			return prefab;
+		}
+	}
+}

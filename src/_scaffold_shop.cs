@@ -1,5 +1,0 @@
-// Temporary declarations until the real classes are written; delete each line as its class lands.
-using UnityEngine;
-public class TaskInfo {}
-public class SignInView : AbstractView {}
-public class ShopInfo {}
