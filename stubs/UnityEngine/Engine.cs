@@ -54,7 +54,8 @@ namespace UnityEngine
 		internal static void RequestLoad(string name, AsyncOperation op)
 		{
 			if (!scenes.ContainsKey(name)) { Debug.LogError("Scene '" + name + "' is not registered"); return; }
-			sceneToLoad = name; loadingOperation = op;
+			if (op == null) sceneToLoad = name;
+			else loadingOperation = op;
 		}
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed).ToList(); }

@@ -229,16 +229,17 @@ namespace UnityEngine
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public class TextAsset : Object { public string text = ""; public byte[] bytes = new byte[0]; }
 
-	/// <summary>The device's Java classes: calls do nothing and return the default value.</summary>
+	/// <summary>The device's Java classes: calls do nothing and return the default value (a blank text for a string).</summary>
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args) { }
+		static T Blank<T>() { return typeof(T) == typeof(string) ? (T)(object)"" : default(T); }
 		public void Call(string method, params object[] args) { }
-		public T Call<T>(string method, params object[] args) { return default(T); }
+		public T Call<T>(string method, params object[] args) { return Blank<T>(); }
 		public void CallStatic(string method, params object[] args) { }
-		public T CallStatic<T>(string method, params object[] args) { return default(T); }
-		public T GetStatic<T>(string field) { return default(T); }
-		public T Get<T>(string field) { return default(T); }
+		public T CallStatic<T>(string method, params object[] args) { return Blank<T>(); }
+		public T GetStatic<T>(string field) { return Blank<T>(); }
+		public T Get<T>(string field) { return Blank<T>(); }
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }

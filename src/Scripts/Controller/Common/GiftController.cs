@@ -45,7 +45,7 @@ public class GiftController : AbstractController
     {
         if (clickAble)
         {
-            BuyInfoModel.Buy(this.giftInfo.BuyInfo, this.giftInfo.Name, parentController, new Constant.VoidStringDelegate(BuySuccess));
+            BuyInfoModel.Buy(this.giftInfo.BuyInfo, this.giftInfo.Name, parentController, new Constant.VoidStringDelegate(BuySuccess), null);
         }
     }
 

@@ -38,6 +38,10 @@ public class CarInfoModel
 		GameData.VAL_FULL_ACCELE = FullCarInfo.Accele;
 		GameData.VAL_FULL_CONTROL = FullCarInfo.Control;
 		GameData.VAL_FULL_CRASH = FullCarInfo.Crash;
+
+		// 还没有选定试驾车时（首次启动），从未解锁的车中选定一辆
+		if (GetCarInfo(GameSettings.TestCarId) == null)
+			GameSettings.RecoverTestChance();
 	}
 
 	//GetClassCount function

@@ -111,6 +111,7 @@ public class WMCar_2 : MonoBehaviour {
 		if (bodyMaterials == null && carBody != null) {
 			bodyMaterials = carBody.renderer.sharedMaterials;
 		}
+		EnableNitroEmitters(carNitro);
 		// 比赛中途出现的交通车以巡航速度进入路面
 		if (!paused && autoDrive && carRigidbody.velocity.sqrMagnitude < 0.01f) {
 			carRigidbody.velocity = carTransform.forward * (topSpeed / 3.6f);

@@ -65,7 +65,7 @@ public class AssistantUpgradeView : AbstractView
 		AssistantInfo nextInfo = AssistantInfoModel.NextAssistantInfo();
 		if (nextInfo != null)
 		{
-			BuyInfoModel.Buy(nextInfo.BuyId, null, parentController, UpgradeAssistantSuccess);
+			BuyInfoModel.Buy(nextInfo.BuyId, null, parentController, UpgradeAssistantSuccess, null);
 		}
 	}
 
