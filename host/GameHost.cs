@@ -78,7 +78,7 @@ namespace Host
 					if (arg == null || !int.TryParse(arg, out n)) { output.WriteLine("usage: frames N"); return; }
 					Frames(n);
 					return;
-				case "show": output.Write(Show()); return;
+				case "show": output.WriteLine(Show()); return;
 				case "quit": Engine.QuitRequested = true; Stop(); return;
 				default: output.WriteLine("unknown command: " + words[0] + " (click, press, release, key, tilt, frames, show, quit)"); return;
 			}

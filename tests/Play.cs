@@ -46,6 +46,12 @@ namespace Tests
 			}
 		}
 
+		/// <summary>What each `show` printed (a blank line ends each).</summary>
+		public static string[] Shows(string output)
+		{
+			return output.Replace("\r", "").Split("\n\n");
+		}
+
 		/// <summary>From the start (PreloadScene) to the main menu, then the commands.</summary>
 		public string FromMainMenu(params string[] commands) { return Run(null, ToMainMenu.Concat(commands).ToArray()); }
 
