@@ -33,13 +33,35 @@ namespace Host
 			};
 
 			Engine.RegisterScene(Constant.SCENE_NAME_PRELOAD, () => Screen<PreloadController>("ViewPreload"));
-			Engine.RegisterScene(Constant.SCENE_NAME_COMMON, () =>
+			Engine.RegisterScene(Constant.SCENE_NAME_COMMON, Common);
+			Engine.RegisterScene(Constant.SCENE_NAME_LOADING, () =>
+			{
+				Screen<LoadingController>("ViewLoading");
+				new GameObject("Waiting").AddComponent<Waiting>().transform.parent = GameObject.Find("ViewLoading").transform;
+			});
+			Engine.RegisterScene(Constant.SCENE_NAME_MAIN, () => Screen<MainController>("ViewMain"));
+			// MainScene's offline button: the common scene, opening at the level screen.
+			Engine.RegisterScene(Constant.SCENE_NAME_LEVEL, () =>
+			{
+				SceneConstant.sceneIndex = (int)SceneConstant.SceneEnum.Level;
+				Common();
+			});
+			Engine.RegisterScene("LogoScene", () => Screen<Logo>("Logo"));
+			// The logo's next scene: the camera that Test's Shake shakes.
+			Engine.RegisterScene("TestScene", () =>
 			{
 				Menu();
-				Engine.Place<CommonController>(Engine.SceneRoot("CameraBG", Constant.TAG_CAMERA_BG), null);
+				GameObject.FindWithTag("MainCamera").AddComponent<_CameraShake>();
+				Engine.SceneRoot("Test").AddComponent<Test>();
 			});
-			Engine.RegisterScene(Constant.SCENE_NAME_LOADING, () => Screen<LoadingController>("ViewLoading"));
-			Engine.RegisterScene(Constant.SCENE_NAME_MAIN, () => Screen<MainController>("ViewMain"));
+		}
+
+		/// <summary>The common scene: its CommonController, on the object tagged CameraBG, makes the screen
+		/// that SceneConstant names.</summary>
+		static void Common()
+		{
+			Menu();
+			Engine.Place<CommonController>(Engine.SceneRoot("CameraBG", Constant.TAG_CAMERA_BG), null);
 		}
 
 		/// <summary>A menu scene whose screen is a script on an object under the panel root.</summary>

@@ -69,7 +69,7 @@ public class UISprite : UIWidget
 	public enum Type { Simple, Sliced, Tiled, Filled }
 	public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 	public UIAtlas atlas { get; set; }
-	public string spriteName;
+	public string spriteName = "";	// a serialized string: empty, never null, as Unity loads it
 	public Type type;
 	public FillDirection fillDirection;
 	public float fillAmount = 1f;

@@ -14,10 +14,10 @@ public class RaceUI_ModeInfo : MonoBehaviour
 	public UISprite spriteMode;				// 模式的图
 	public UILabel labelTitle;				// 模式的口号
 	public UILabel labelCondition;			// 过关条件
-	public GameObject btnSkip;				// 跳过提示
-	public UILabel labelSkip;
-	public GameObject btnNoMore;			// 不再提示
-	public UILabel labelNoMore;
+	public GameObject btnSkipTip;				// 跳过提示
+	public UILabel labelSkipTip;
+	public GameObject btnNoMoreTip;			// 不再提示
+	public UILabel labelNoMoreTip;
 
 	[HideInInspector]
 	public bool aninmationFinished;
@@ -39,8 +39,8 @@ public class RaceUI_ModeInfo : MonoBehaviour
 		spriteMode.spriteName = RaceConst.raceLevelIcons[mode];
 		labelTitle.text = i18n.GetString(StringData.STR_GAME_MODE_RANK_IMG_TXT + mode);
 		labelCondition.text = RaceManager.levelConfig.info.GetConditionPassShow();
-		labelSkip.text = i18n.GetString(StringData.STR_GAME_MODE_TIP_SKIP);
-		labelNoMore.text = i18n.GetString(StringData.STR_GAME_MODE_TIP_DISABLE);
+		labelSkipTip.text = i18n.GetString(StringData.STR_GAME_MODE_TIP_SKIP);
+		labelNoMoreTip.text = i18n.GetString(StringData.STR_GAME_MODE_TIP_DISABLE);
 		panel.localScale = Vector3.zero;
 		// 第一次玩这个模式时有教学, 教学讲完模式后才能跳过
 		EnableSkipButton(!RaceConst.IsNewGuideLevel && !GameSettings.GetFirstRaceOfMode(mode));
@@ -58,14 +58,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 	public void Setup(UIEventListener.VoidDelegate onSkip)
 	{
 		skipHandler = onSkip;
-		UIEventListener.Get(btnSkip).onClick = OnSkipClicked;
-		UIEventListener.Get(btnNoMore).onClick = OnNoMoreClicked;
+		UIEventListener.Get(btnSkipTip).onClick = OnSkipClicked;
+		UIEventListener.Get(btnNoMoreTip).onClick = OnNoMoreClicked;
 	}
 
 	public void EnableSkipButton(bool enable)
 	{
-		btnSkip.SetActive(enable);
-		btnNoMore.SetActive(enable);
+		btnSkipTip.SetActive(enable);
+		btnNoMoreTip.SetActive(enable);
 	}
 
 	public void Suspend()
