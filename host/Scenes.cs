@@ -23,14 +23,7 @@ namespace Host
 				new[] { "ViewUpgrade", "ViewUpgrade" }, new[] { "ObjPay", Constant.TAG_OBJ_PAY } })
 				Engine.PrefabTags[pair[0]] = pair[1];
 
-			// The title bar's gas counter sits in a panel of its own, which its Awake hides.
-			Engine.PrefabContents[typeof(TitleBarInfoWidget)] = c =>
-			{
-				TitleBarInfoWidget bar = (TitleBarInfoWidget)c;
-				GameObject panGas = new GameObject("panGas");
-				panGas.transform.parent = bar.transform;
-				foreach (Component part in new Component[] { bar.btnGas, bar.labelCountGas, bar.labelTime }) part.transform.parent = panGas.transform;
-			};
+			Prefabs.RegisterAll();
 
 			Engine.RegisterScene(Constant.SCENE_NAME_PRELOAD, () => Screen<PreloadController>("ViewPreload"));
 			Engine.RegisterScene(Constant.SCENE_NAME_COMMON, Common);

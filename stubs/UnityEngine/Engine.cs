@@ -115,7 +115,8 @@ namespace UnityEngine
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					if (f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null || f.IsInitOnly) continue;
-					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform)
+					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType.IsArray
+						|| (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
 						|| (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
 						list.Add(f);
 				}
@@ -130,7 +131,14 @@ namespace UnityEngine
 			filling.Push(type);
 			foreach (FieldInfo f in PrefabFields(type))
 			{
-				if (f.GetValue(c) is Object o && o) continue;
+				object value = f.GetValue(c);
+				if (value is Object o && o) continue;
+				if (f.FieldType.IsArray || f.FieldType.IsGenericType)
+				{
+					// A saved array or list is never null: empty, unless the host lays out its items.
+					if (value == null) f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+					continue;
+				}
 				if (filling.Contains(f.FieldType)) continue;
 				GameObject child = new GameObject(f.Name);
 				child.isPrefab = true;

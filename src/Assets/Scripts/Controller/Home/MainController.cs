@@ -13,6 +13,7 @@ public class MainController : AbstractController {
 
 	void Awake()
     {
+		GameSettings.LoadData();
 		mainView = GetComponent<MainView>();
         sceneNameCurrent = Application.loadedLevelName;
         isDead = Constant.IsDeadTime();

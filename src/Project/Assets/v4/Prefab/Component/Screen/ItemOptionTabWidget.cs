@@ -17,6 +17,8 @@ public class ItemOptionTabCommonWidget : AbstractWidget
 	private void Awake ()
 	{
 		toggle = GetComponent<UIToggle> ();
+		// 预制体上 toggle 的 onChange
+		EventDelegate.Add (toggle.onChange, OnChange);
 	}
 
 	public override void Start ()
