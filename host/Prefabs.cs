@@ -15,6 +15,10 @@ namespace Host
 				GameObject panGas = Child(bar, "panGas");
 				foreach (Component part in new Component[] { bar.btnGas, bar.labelCountGas, bar.labelTime }) part.transform.parent = panGas.transform;
 			});
+			// The main menu's title bar is found by its tag when the counts change.
+			Contents<PrimaryView>(view => view.titleBar.tag = Constant.TAG_TITLE_BAR_INFO);
+			// The about screen's copyright line is grey until its hidden hint shows.
+			Contents<AboutView>(view => view.labelCopyright.color = Color.gray);
 			// The option screen's tabs: settings, profile, help, about, feedback.
 			Contents<OptionView>(view => view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length));
 		}

@@ -12,7 +12,7 @@ namespace Host
 		public static void RegisterAll()
 		{
 			// The screens that stand as their own UI root: the scripts find them by the tag UIRoot.
-			foreach (string view in new[] { "ViewLevel", "ViewCar", "ViewResult", "ViewResultAfterWin", "ViewBattleLevel" })
+			foreach (string view in new[] { "ViewPrimary", "ViewLevel", "ViewCar", "ViewResult", "ViewResultAfterWin", "ViewBattleLevel" })
 				Engine.PrefabTags[view] = Constant.TAG_UI_ROOT;
 			foreach (var pair in new[] {
 				new[] { "ViewStore", Constant.TAG_VIEW_STORE }, new[] { "ViewGuide", Constant.TAG_VIEW_GUIDE },

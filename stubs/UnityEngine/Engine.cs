@@ -115,7 +115,7 @@ namespace UnityEngine
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					if (f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null || f.IsInitOnly) continue;
-					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType.IsArray
+					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType.IsArray || f.FieldType == typeof(string)
 						|| (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
 						|| (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
 						list.Add(f);
@@ -133,6 +133,11 @@ namespace UnityEngine
 			{
 				object value = f.GetValue(c);
 				if (value is Object o && o) continue;
+				if (f.FieldType == typeof(string))
+				{
+					if (value == null) f.SetValue(c, "");	// a saved text is never null
+					continue;
+				}
 				if (f.FieldType.IsArray || f.FieldType.IsGenericType)
 				{
 					// A saved array or list is never null: empty, unless the host lays out its items.

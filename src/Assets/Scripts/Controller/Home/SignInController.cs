@@ -46,6 +46,10 @@ public class SignInController : AbstractController
 		// 同一天只能领取一次
 		if (!isNeedSignIn || !CheckSignIn(timeSignIn, out indexToday, out countToday))
 		{
+			if (closeAfterSignIn)
+			{
+				Back(button);
+			}
 			return;
 		}
 		isNeedSignIn = false;

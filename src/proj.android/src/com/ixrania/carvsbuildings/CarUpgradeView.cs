@@ -24,15 +24,16 @@ public class CarUpgradeView : AbstractView {
 
 	private void Awake () {
 		labelTitle.text = i18n.GetString(314);
-		itemMaxspeed.Init(i18n.GetString(287), i18n.GetString(315), delUpgradeMaxspeed);
-		itemAccele.Init(i18n.GetString(288), i18n.GetString(316), delUpgradeAccele);
-		itemControl.Init(i18n.GetString(289), i18n.GetString(317), delUpgradeControl);
-		itemCrash.Init(i18n.GetString(290), i18n.GetString(318), delUpgradeCrash);
         
 		btnUpgradeMax.SetLabel(i18n.GetString(320));
 		btnContinue.SetLabel(298);
 	}
 	private void Start () {
+		// 控制器在它的Awake中才设置del*，故在Start中初始化各项
+		itemMaxspeed.Init(i18n.GetString(287), i18n.GetString(315), delUpgradeMaxspeed);
+		itemAccele.Init(i18n.GetString(288), i18n.GetString(316), delUpgradeAccele);
+		itemControl.Init(i18n.GetString(289), i18n.GetString(317), delUpgradeControl);
+		itemCrash.Init(i18n.GetString(290), i18n.GetString(318), delUpgradeCrash);
 		btnUpgradeMax.SetDelegate(delUpgradeMax);
 		btnContinue.SetDelegate(delContinue);
 
