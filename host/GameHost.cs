@@ -96,11 +96,19 @@ namespace Host
 			if (!touch(go)) output.WriteLine(name + " can't be touched now");
 		}
 
-		/// <summary>The active object of that name (or whose path ends with it) created last: the one on top.</summary>
+		/// <summary>The active object of that name (or whose path ends with it) created last: the one on top.
+		/// Else the text on the screen: the label showing it, or the nearest of its parents that takes a tap.</summary>
 		public static GameObject Find(string name)
 		{
-			return Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name == name || (name.Contains("/") && Path(g).EndsWith(name))))
+			GameObject found = Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name == name || (name.Contains("/") && Path(g).EndsWith(name))))
 				.LastOrDefault();
+			if (found != null) return found;
+			UILabel label = Engine.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<UILabel>())
+				.LastOrDefault(l => l.text == name);
+			if (label == null) return null;
+			for (Transform t = label.transform; t != null; t = t.parent)
+				if (t.GetComponents<MonoBehaviour>().Any(m => m is UIEventListener || m is UIButton || Engine.Has(m, "OnClick"))) return t.gameObject;
+			return label.gameObject;
 		}
 
 		public static string Path(GameObject go)

@@ -202,7 +202,7 @@ namespace UnityEngine
 			return methods[(type, name)] = list.ToArray();
 		}
 
-		internal static bool Has(object target, string name) { return Methods(target.GetType(), name).Length > 0; }
+		public static bool Has(object target, string name) { return Methods(target.GetType(), name).Length > 0; }
 
 		/// <summary>Calls a method by name, private ones included, as Unity sends its messages.</summary>
 		public static object Call(object target, string name, object arg = null)

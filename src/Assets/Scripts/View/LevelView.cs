@@ -62,8 +62,6 @@ public class LevelView : AbstractView {
 	private int entryCurrent = 0;
 
 	void Awake () {
-		// the page grid scrolls inside viewScroll, as the prefab holds it (ItemChapterWidget reads viewScroll as its parent)
-		itemGrid.transform.parent = viewScroll.transform;
 		viewScroll.GetComponent<UIPanel>().depth = LevelView.DEPTH_VIEW_SCROLL;
 		titleBar.gameObject.AddComponent<UIPanel>();
 		

@@ -331,8 +331,9 @@ public class WMCar_2 : MonoBehaviour {
 		if (isGrounded) {
 			speed = ApplyThrottle(speed, dt);
 			lateral = ApplyGrip(lateral, dt);
-			ApplySteer(speed, dt);
+			// 速度沿转向前的车身方向, 车身转过去后由抓地力把侧滑拉回(漂移时抓地力小, 车身和行进方向有夹角)
 			velocity = carTransform.forward * speed + carTransform.right * lateral;
+			ApplySteer(speed, dt);
 			carRigidbody.velocity = velocity;
 			if (driftState) {
 				driftAngle = Mathf.Atan2(lateral, Mathf.Abs(speed) + 0.01f) * Mathf.Rad2Deg;
