@@ -1,5 +1,5 @@
 // Unity's part on this machine: starts a scene, runs frames, and passes the user's typed commands on
-// (click, press, release, key, tilt, frames, show, quit).
+// (click, press, release, key, type, tilt, frames, show, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -69,6 +69,11 @@ namespace Host
 					if (words.Length < 3 || !Enum.TryParse(words[1], true, out KeyCode key)) { output.WriteLine("usage: key NAME down|up"); return; }
 					Input.SetKey(key, words[2] == "down");
 					break;
+				case "type":
+					UIInput input = Engine.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<UIInput>()).LastOrDefault(i => i.selected);
+					if (input == null) { output.WriteLine("no input has the focus"); return; }
+					input.value = arg ?? "";
+					break;
 				case "tilt":
 					if (words.Length < 4) { output.WriteLine("usage: tilt X Y Z"); return; }
 					Input.acceleration = new Vector3(Float(words[1]), Float(words[2]), Float(words[3]));
@@ -80,7 +85,7 @@ namespace Host
 					return;
 				case "show": output.WriteLine(Show()); return;
 				case "quit": Engine.QuitRequested = true; Stop(); return;
-				default: output.WriteLine("unknown command: " + words[0] + " (click, press, release, key, tilt, frames, show, quit)"); return;
+				default: output.WriteLine("unknown command: " + words[0] + " (click, press, release, key, type, tilt, frames, show, quit)"); return;
 			}
 			Frames(FramesPerCommand);
 			if (Engine.QuitRequested) Stop();

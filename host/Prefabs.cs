@@ -64,10 +64,30 @@ namespace Host
 					stars.starList.Add(star);
 				}
 			});
+			// A button takes its taps through its collider (which Disabled switches off).
+			foreach (Type button in new[] { typeof(LabelButtonWidget), typeof(ImageButtonWidget), typeof(IconButtonWidget), typeof(SwitchButtonWidget), typeof(MarkButtonWidget) })
+				Engine.PrefabContents[button] = c => c.gameObject.AddComponent<BoxCollider>();
+			// The garage: the arrows bob through a tween on a child; the performance score switches in and out.
+			Contents<CarView>(view =>
+			{
+				foreach (ImageButtonWidget arrow in new[] { view.btnPrev, view.btnNext })
+					Child(arrow, "imgArrow").AddComponent<TweenPosition>().enabled = false;
+				view.labelPerformanceScore.gameObject.AddComponent<SwitchWidget>();
+			});
 			// The option screen's tabs: settings, profile, help, about, feedback.
 			Contents<OptionView>(view => view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length));
 			// The assistant upgrade's next-level panel is a sliding panel, which the main menu's guide lights up.
 			Contents<AssistantUpgradeView>(view => view.panLevelNext.AddComponent<SwitchWidget>());
+			// The talks of the start and of the guide race's end: each side's face and line sit in that side's panel.
+			Contents<SimpleStartGuide>(RolePanels);
+			Contents<ViewGuidEnd>(RolePanels);
+		}
+
+		static void RolePanels(SimpleStartGuide talk)
+		{
+			foreach (Component part in new Component[] { talk.spriteRoleLeft, talk.writerRoleLeft }) part.transform.parent = talk.objRoleLeft.transform;
+			foreach (Component part in new Component[] { talk.spriteRoleRight, talk.writerRoleRight }) part.transform.parent = talk.objRoleRight.transform;
+			talk.objRoleLeft.transform.parent = talk.objRoleRight.transform.parent = talk.panelRole.transform;
 		}
 
 		static void Contents<T>(Action<T> lay) where T : Component

@@ -64,13 +64,13 @@ public abstract class AbstractController : MonoBehaviour
 		controllerStack.Add(controller);
 	}
 
-	/** 当前界面出栈（不销毁） */
+	/** 标题栏的返回按钮：栈顶（当前）的界面返回，由它自己出栈 */
 	public AbstractController PopView()
 	{
 		AbstractController top = TopController;
 		if (null != top)
 		{
-			controllerStack.RemoveAt(controllerStack.Count - 1);
+			top.Back(null);
 		}
 		return top;
 	}
