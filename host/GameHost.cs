@@ -105,9 +105,13 @@ namespace Host
 		/// Else the text on the screen: the label showing it, or the nearest of its parents that takes a tap.</summary>
 		public static GameObject Find(string name)
 		{
-			GameObject found = Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name == name || (name.Contains("/") && Path(g).EndsWith(name))))
-				.LastOrDefault();
-			if (found != null) return found;
+			// NAME#N: the Nth (from 0) of the active objects of that name, in the order made (an item of a row)
+			int hash = name.LastIndexOf('#'), nth;
+			if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
+			else nth = -1;
+			var named = Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name == name || (name.Contains("/") && Path(g).EndsWith(name))));
+			GameObject found = nth >= 0 ? named.ElementAtOrDefault(nth) : named.LastOrDefault();
+			if (found != null || nth >= 0) return found;
 			UILabel label = Engine.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<UILabel>())
 				.LastOrDefault(l => l.text == name);
 			if (label == null) return null;

@@ -9,6 +9,10 @@ namespace Host
 	{
 		public static void RegisterAll()
 		{
+			// A screen's prefab holds one view and one controller: another screen's script is not on it.
+			Engine.PrefabCanHold = (go, type) =>
+				!(typeof(AbstractView).IsAssignableFrom(type) && go.GetComponents<AbstractView>().Length > 0)
+				&& !(typeof(AbstractController).IsAssignableFrom(type) && go.GetComponents<AbstractController>().Length > 0);
 			// The title bar (found by its tag when the counts change): its gas counter sits in a panel of its own,
 			// which its Awake hides.
 			Contents<TitleBarInfoWidget>(bar =>
@@ -16,6 +20,8 @@ namespace Host
 				bar.tag = Constant.TAG_TITLE_BAR_INFO;
 				GameObject panGas = Child(bar, "panGas");
 				foreach (Component part in new Component[] { bar.btnGas, bar.labelCountGas, bar.labelTime }) part.transform.parent = panGas.transform;
+				// it slides out and in as the screens under it change (LevelView, CarView, BattleLevelView...)
+				bar.gameObject.AddComponent<SwitchWidget>();
 			});
 			// The about screen's copyright line is grey until its hidden hint shows.
 			Contents<AboutView>(view => view.labelCopyright.color = Color.gray);
@@ -74,8 +80,73 @@ namespace Host
 					Child(arrow, "imgArrow").AddComponent<TweenPosition>().enabled = false;
 				view.labelPerformanceScore.gameObject.AddComponent<SwitchWidget>();
 			});
+			// A class tab is itself the toggle that takes the tap, with its collider and click sound.
+			Contents<ItemClassTabWidget>(tab =>
+			{
+				UnityEngine.Object.DestroyImmediate(tab.toggle.gameObject);
+				tab.toggle = tab.gameObject.AddComponent<UIToggle>();
+				tab.gameObject.AddComponent<BoxCollider>();
+				tab.gameObject.AddComponent<UIPlaySound>();
+			});
+			// So is a paint's swatch.
+			Contents<ItemPaintWidget>(paint =>
+			{
+				UnityEngine.Object.DestroyImmediate(paint.toggle.gameObject);
+				paint.toggle = paint.gameObject.AddComponent<UIToggle>();
+				paint.gameObject.AddComponent<BoxCollider>();
+			});
+			// The race screen: the best-lap labels, and what its buttons send to it.
+			Contents<RaceUI_NGUI>(raceUI =>
+			{
+				raceUI.labelTimes = Items<UILabel>(raceUI.infoPanel.transform, "labelTime", 3);
+				raceUI.btnPause.functionName = "PauseRace";
+				raceUI.btnCamera.functionName = "SwitchCameraView";
+				raceUI.btnSwitchInput.functionName = "SwitchInputImp";
+				raceUI.btnResetCar.functionName = "ResetCar";
+			});
+			// A counter's four digits, under the part that it hides.
+			Contents<RaceUI_Num>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
+			Contents<RaceUI_NumEx>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
 			// The option screen's tabs: settings, profile, help, about, feedback.
 			Contents<OptionView>(view => view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length));
+			// A day of the sign-in: its "got" stamp and today's highlight are sprites, hidden until the day is got or is today.
+			Contents<ItemSignInWidget>(day =>
+			{
+				day.imgGot.AddComponent<UISprite>().spriteName = "img_got";
+				day.imgGot.SetActive(false);
+				day.imgSelected.AddComponent<UISprite>().spriteName = "img_selected";
+				day.imgSelected.SetActive(false);
+			});
+			// The profile tab: the name input shows its text in a label and hands it to OnNameSubmit; the heads are
+			// toggles of one group, each showing its head and, when on, a check mark, and saving it through HeadSelect.
+			Contents<ItemProfileWidget>(profile =>
+			{
+				profile.inputName.label = Child(profile.inputName, "label").AddComponent<UILabel>();
+				EventDelegate.Add(profile.inputName.onSubmit, profile.OnNameSubmit);
+				foreach (HeadInfo head in HeadInfoData.datas)
+				{
+					GameObject icon = Child(profile.panIconHeadList.transform, head.Name);
+					UIToggle toggle = icon.AddComponent<UIToggle>();
+					toggle.group = 5;
+					Child(icon.transform, "imgHead").AddComponent<UISprite>().spriteName = head.Name;
+					GameObject check = Child(icon.transform, "imgChecked");
+					check.AddComponent<UISprite>().spriteName = "img_checked";
+					check.SetActive(false);
+					icon.AddComponent<HeadSelect>().itemIcon = icon;
+					EventDelegate.Add(toggle.onChange, icon.GetComponent<HeadSelect>().OnChange);
+					EventDelegate.Add(toggle.onChange, () => check.SetActive(toggle.value));
+				}
+			});
+			// The battle's rank and rule tabs (OptionCommon): one toggle group, so one tab is on at a time.
+			Contents<ItemOptionTabCommonWidget>(tab => tab.GetComponent<UIToggle>().group = 3);
+			// A matching player's card: waiting (its text in panWait) until ready (face, names, car and ready marks in panReady).
+			Contents<ItemBattlePlayerWidget>(card =>
+			{
+				card.labelWait.transform.parent = card.panWait.transform;
+				foreach (Component part in new Component[] { card.imgHead, card.labelNamePlayer, card.labelNameCar, card.imgCar, card.labelReady, card.imgReady })
+					part.transform.parent = card.panReady.transform;
+				card.panReady.SetActive(false);
+			});
 			// The assistant upgrade's next-level panel is a sliding panel, which the main menu's guide lights up.
 			Contents<AssistantUpgradeView>(view => view.panLevelNext.AddComponent<SwitchWidget>());
 			// The talks of the start and of the guide race's end: each side's face and line sit in that side's panel.

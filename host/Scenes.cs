@@ -39,6 +39,9 @@ namespace Host
 				SceneConstant.sceneIndex = (int)SceneConstant.SceneEnum.Level;
 				Common();
 			});
+			// The roads that the levels' map ids name.
+			foreach (string road in new[] { "S01", "S02", "S03", "S05", "S06", "S07", "S08" })
+				Engine.RegisterScene(road, Road.Build);
 			Engine.RegisterScene("LogoScene", () => Screen<Logo>("Logo"));
 			// The logo's next scene: the camera that Test's Shake shakes.
 			Engine.RegisterScene("TestScene", () =>

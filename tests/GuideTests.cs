@@ -64,6 +64,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GarageGuideLeadsToUpgradeAccelerationThenTheEquipGuideTalksOnce()
+		{
+			using (var play = new Play())
+			{
+				play.Save(new Dictionary<string, object>(StartDone) { { "guide_finished_simple_level", 1 } });
+				string[] shows = Play.Shows(play.FromMainMenu("click btnOffline", "click 1-1 争先恐后（新）", "click btnChoose", "frames 30",
+					"click mask", "click mask", "click mask", "click mask", "click mask", "show", "click ItemGuide(Clone)", "click mask", "click mask", "show",
+					"click ItemGuide(Clone)", "show", "click btnMain", "frames 30", "show", "click mask", "click mask", "show"));
+				Assert.Contains("ViewCar(Clone)/ItemGuide(Clone)/labelTip: 点击升级", shows[0]);
+				Assert.Contains("ViewCarUpgrade(Clone)/itemAccele/ItemGuide(Clone)/labelTip: 点击升级1次加速度", shows[1]);
+				Assert.DoesNotContain("ViewGuide", shows[2]);
+				Assert.Equal("1", play.Saved("LEVEL_ACCELE_0"));
+				Assert.Equal("1", play.Saved("guide_finished_simple_car"));
+				Assert.Contains("ViewGuide(Clone)/ItemAssistant(Clone)/labelChat: 在比赛前，建议多配备一些道具", shows[3]);
+				Assert.DoesNotContain("ViewGuide", shows[4]);
+				Assert.Equal("1", play.Saved("guide_finished_simple_car_equip"));
+				Assert.DoesNotContain("exception", play.Errors);
+			}
+		}
+
+		[Fact]
+		public void WithEveryGuideDoneNoScreenShowsOne()
+		{
+			using (var play = new Play())
+			{
+				var done = new Dictionary<string, object> { { "any_race_level_passed", 1 } };
+				foreach (string key in new[] { "one", "simple", "simple_main", "simple_level", "simple_car", "simple_car_equip", "simple_result_win" })
+					done["guide_finished_" + key] = 1;
+				play.Save(done);
+				string[] shows = Play.Shows(play.FromMainMenu("frames 30", "show", "click btnOffline", "frames 30", "show",
+					"click 1-1 争先恐后（新）", "click btnChoose", "frames 30", "show", "click btnMain", "frames 30", "show"));
+				Assert.Contains("ViewPrimary(Clone)/btnOffline", shows[0]);
+				Assert.Contains("ViewLevel(Clone)", shows[1]);
+				Assert.Contains("ViewCar(Clone)", shows[2]);
+				Assert.Contains("ViewCarEquip(Clone)", shows[3]);
+				foreach (string show in shows) Assert.DoesNotContain("Guid", show);
+			}
+		}
+
+		[Fact]
 		public void SkipAsksFirstCancelKeepsTheGuideConfirmEndsEveryGuide()
 		{
 			using (var play = new Play())

@@ -267,6 +267,26 @@ public class UIInput : MonoBehaviour
 	public string value { get { return mValue; } set { mValue = value ?? ""; if (label != null) label.text = mValue; } }
 	public string text { get { return value; } set { this.value = value; } }
 	public bool selected;
+	public static UIInput current;
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
+	/// <summary>As NGUI's: the typed text is handed to onSubmit (the keyboard's Return, or the phone keyboard's done).</summary>
+	public void Submit()
+	{
+		UIInput previous = current;
+		current = this;
+		EventDelegate.Execute(onSubmit);
+		current = previous;
+	}
+	// a tap gives the input the focus (the one input that has it)
+	void OnClick()
+	{
+		foreach (UIInput i in FindObjectsOfType(typeof(UIInput)).Cast<UIInput>()) i.selected = false;
+		selected = true;
+	}
+	void Update()
+	{
+		if (selected && Input.GetKeyDown(KeyCode.Return)) { selected = false; Submit(); }
+	}
 }
 
 public class UISlider : MonoBehaviour

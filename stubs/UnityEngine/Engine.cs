@@ -74,11 +74,16 @@ namespace UnityEngine
 
 		/// <summary>What a prefab instance adds when asked for it: a script, or one of the engine's components
 		/// (a collider, an audio source, an animation...) that the prefab would have held.</summary>
-		internal static bool CanAdd(Type type)
+		internal static bool CanAdd(GameObject go, Type type)
 		{
 			return typeof(Component).IsAssignableFrom(type) && type != typeof(Transform) && !type.IsAbstract && !type.ContainsGenericParameters
-				&& (typeof(MonoBehaviour).IsAssignableFrom(type) || type.Assembly == typeof(Engine).Assembly);
+				&& (typeof(MonoBehaviour).IsAssignableFrom(type) || type.Assembly == typeof(Engine).Assembly)
+				&& (PrefabCanHold == null || PrefabCanHold(go, type));
 		}
+
+		/// <summary>Whether a prefab instance could have held a script of that type (the host knows the prefabs):
+		/// false, and GetComponent answers null, as Unity does for a script the prefab lacks.</summary>
+		public static Func<GameObject, Type, bool> PrefabCanHold;
 
 		/// <summary>What the prefabs hold beyond their fields' children (the items of their lists and arrays),
 		/// by component type: the host lays it out; it runs when such a component is added to a prefab instance.</summary>

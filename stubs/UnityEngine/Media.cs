@@ -229,15 +229,18 @@ namespace UnityEngine
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public class TextAsset : Object { public string text = ""; public byte[] bytes = new byte[0]; }
 
-	/// <summary>The device's Java classes: calls do nothing and return the default value (a blank text for a string).</summary>
+	/// <summary>The device's Java classes: calls do nothing but log what was asked ("device: class.method(args)") and
+	/// return the default value (a blank text for a string).</summary>
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { }
+		readonly string className;
+		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 		static T Blank<T>() { return typeof(T) == typeof(string) ? (T)(object)"" : default(T); }
-		public void Call(string method, params object[] args) { }
-		public T Call<T>(string method, params object[] args) { return Blank<T>(); }
-		public void CallStatic(string method, params object[] args) { }
-		public T CallStatic<T>(string method, params object[] args) { return Blank<T>(); }
+		void Asked(string method, object[] args) { Debug.Log("device: " + className + "." + method + "(" + string.Join(", ", args) + ")"); }
+		public void Call(string method, params object[] args) { Asked(method, args); }
+		public T Call<T>(string method, params object[] args) { Asked(method, args); return Blank<T>(); }
+		public void CallStatic(string method, params object[] args) { Asked(method, args); }
+		public T CallStatic<T>(string method, params object[] args) { Asked(method, args); return Blank<T>(); }
 		public T GetStatic<T>(string field) { return Blank<T>(); }
 		public T Get<T>(string field) { return Blank<T>(); }
 		public void Dispose() { }

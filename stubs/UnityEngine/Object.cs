@@ -104,8 +104,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (destroyed || isAsset) return false;
-				for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject.activeSelfValue) return false;
+				if (destroyed) return false;
+				for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject.activeSelfValue || t.gameObject.isAsset) return false;
 				return true;
 			}
 		}
@@ -142,7 +142,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			if (isPrefab && Engine.CanAdd(type))
+			if (isPrefab && Engine.CanAdd(this, type))
 				return Engine.AddComponent(this, type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Renderer) ? typeof(MeshRenderer) : type, new Stack<Type>());
 			return null;
 		}

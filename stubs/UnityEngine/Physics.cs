@@ -64,8 +64,10 @@ namespace UnityEngine
 			get
 			{
 				Vector3 s = Vector3.Scale(LocalSize, transform.lossyScale);
-				Vector3 r = transform.rotation * s;
-				return new Bounds(transform.TransformPoint(LocalCenter), new Vector3(Math.Abs(r.x), Math.Abs(r.y), Math.Abs(r.z)));
+				Quaternion q = transform.rotation;
+				Vector3 x = q * new Vector3(s.x, 0, 0), y = q * new Vector3(0, s.y, 0), z = q * new Vector3(0, 0, s.z);
+				Vector3 size = new Vector3(Math.Abs(x.x) + Math.Abs(y.x) + Math.Abs(z.x), Math.Abs(x.y) + Math.Abs(y.y) + Math.Abs(z.y), Math.Abs(x.z) + Math.Abs(y.z) + Math.Abs(z.z));
+				return new Bounds(transform.TransformPoint(LocalCenter), size);
 			}
 		}
 		public Vector3 ClosestPointOnBounds(Vector3 p)

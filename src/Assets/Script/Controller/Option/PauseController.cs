@@ -48,7 +48,7 @@ public class PauseController : AbstractController
         }
         // 置游戏新手流程结束
         GuideConstant.FinishGuideOne();
-        SceneConstant.ShowCommonScene((int)OptionController.OptionEnum.DEFAULT, 0);
+        SceneConstant.ShowCommonScene(LevelInfoModel.GetSelected().IsBattleLevel ? (int)SceneConstant.SceneEnum.BattleLevel : (int)SceneConstant.SceneEnum.Level, 0);
     }
 
     public override void Back(GameObject button)

@@ -41,7 +41,6 @@ public class WMCar_2 : MonoBehaviour {
 	protected Vector3 bodySize;
 	protected Vector3 frontWheelCenter;
 	protected Vector3 rearWheelCenter;
-	private List<GameObject> frontLights = new List<GameObject>();
 	private List<GameObject> backLights = new List<GameObject>();
 	#endregion
 
@@ -232,7 +231,6 @@ public class WMCar_2 : MonoBehaviour {
 	/// <summary> 车头灯: 一直亮着 </summary>
 	public virtual void HandleLightFront(GameObject w) {
 		w.layer = RaceConst.LAYER_CARLIGHT;
-		frontLights.Add(w);
 	}
 
 	/// <summary> 刹车灯: 刹车时亮 </summary>

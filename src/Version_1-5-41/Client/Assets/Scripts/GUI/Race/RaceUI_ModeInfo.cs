@@ -65,7 +65,9 @@ public class RaceUI_ModeInfo : MonoBehaviour
 	public void EnableSkipButton(bool enable)
 	{
 		btnSkipTip.SetActive(enable);
+		labelSkipTip.cachedGameObject.SetActive(enable);
 		btnNoMoreTip.SetActive(enable);
+		labelNoMoreTip.cachedGameObject.SetActive(enable);
 	}
 
 	public void Suspend()
