@@ -96,7 +96,12 @@ namespace Tests
 				server.Score(null, "车王", 1, "911", 0, 60000);
 				play.Save(new Dictionary<string, object>(Player) { { "user_id", hero } });
 				play.Environment["GAME_SERVER_URL"] = server.Url;
-				string[] shows = Play.Shows(play.FromMainMenu(ToBattle.Concat(new[] { "click btnRank", "show", "click 撞击赛", "show", "click 时间赛", "show" }).ToArray()));
+				string[] shows = Play.Shows(play.FromMainMenu(ToBattle.Concat(new[] { "click btnReward", "show", "click btnConfirm",
+					"click btnRank", "show", "click 撞击赛", "show", "click 时间赛", "show" }).ToArray()));
+				// no rewards while the battle is on
+				Assert.Contains("DialogAlert(Clone)/content: 本期赛事未结束", shows[0]);
+				Assert.DoesNotContain("ViewReward", shows[0]);
+				shows = shows.Skip(1).ToArray();
 				Assert.Contains("ItemRank(Clone)/itemGrid/ItemRankDetail(Clone)/labelName: 车王", shows[0]);
 				Assert.True(shows[0].IndexOf("itemGrid/ItemRankDetail(Clone)/labelRank: 1") < shows[0].IndexOf("itemGrid/ItemRankDetail(Clone)/labelRank: 2"));
 				Assert.Contains("itemGrid/ItemRankDetail(Clone)/labelName: Hero", shows[0]);
@@ -123,7 +128,7 @@ namespace Tests
 				string rewards = null;
 				GameServer refusing = null;
 				string[] shows = Play.Shows(Run(play, ToBattle.Concat<object>(new object[] {
-					"show", "click btnReward", "show",
+					"click 时间赛", "show", "click btnReward", "show",
 					"click btnTimeGift", "type 13800138000", "click btnConfirm", "show", "click btnClose",
 					"click btnCrash", "click 立即领取", "show",
 					// a server that does not hold the reward any more refuses its update
@@ -131,7 +136,9 @@ namespace Tests
 					"click btnTimeGift", "click btnEdit", "type 13900139000", "click btnConfirm", "show", "click btnTimeGift", "show" }).ToArray()));
 				using (refusing)
 				{
+					// an ended battle's races are not entered any more
 					Assert.Contains("ItemRace(Clone)/descLabel: 已结束", shows[0]);
+					Assert.DoesNotContain("ViewCar", shows[0]);
 					Assert.Contains("ViewReward(Clone)/view/labelTimePosition: 第2名", shows[1]);
 					Assert.Contains("ViewReward(Clone)/view/labelCrashGift: 第1名：平板电脑一台", shows[1]);
 					Assert.Contains("view/labelDriftPosition: 未参加", shows[1]);

@@ -12,6 +12,7 @@ namespace Tests
 		static readonly string[] FromLevel = { "click btnOffline", "click 1-1 争先恐后（新）", "click btnChoose", "frames 30" };
 		static readonly string[] ToEquip = FromLevel.Concat(new[] { "click btnMain", "frames 30" }).ToArray();
 
+		/// <summary>A save whose guides are done (they are GuideTests'), with these values too.</summary>
 		static Play New(Dictionary<string, object> saved = null)
 		{
 			var play = new Play();
