@@ -99,10 +99,14 @@ namespace Host
 			Contents<RaceUI_NGUI>(raceUI =>
 			{
 				raceUI.labelTimes = Items<UILabel>(raceUI.infoPanel.transform, "labelTime", 3);
+				// the lap counter starts at the first lap (NewLap counts on)
+				raceUI.labelLap.text = "1 /";
 				raceUI.btnPause.functionName = "PauseRace";
 				raceUI.btnCamera.functionName = "SwitchCameraView";
 				raceUI.btnSwitchInput.functionName = "SwitchInputImp";
 				raceUI.btnResetCar.functionName = "ResetCar";
+				// the video recorder's dot sits in a panel of its own, which the race shows only when recording is on
+				raceUI.spriteVideoRec.transform.parent = Child(raceUI, "videoRec").transform;
 			});
 			// A counter's four digits, under the part that it hides.
 			Contents<RaceUI_Num>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
@@ -149,9 +153,35 @@ namespace Host
 			});
 			// The assistant upgrade's next-level panel is a sliding panel, which the main menu's guide lights up.
 			Contents<AssistantUpgradeView>(view => view.panLevelNext.AddComponent<SwitchWidget>());
+			// The result screens stand as UI roots of their own, over the hidden race screen: each holds the panel
+			// root under which its gifts and toasts are made.
+			Contents<ResultView>(view => Child(view, "PanelRoot").tag = Constant.TAG_PANEL_ROOT);
+			// The award screen's medals, one for each won (the others are destroyed), each ringing as it shows.
+			Contents<ResultAfterWinView>(view =>
+			{
+				view.panel.tag = Constant.TAG_PANEL_ROOT;
+				for (int i = 0; i < LevelInfoModel.COUNT_MEDAL_ONE_LEVEL; i++)
+				{
+					GameObject medal = Child(view, "imgMedal" + i);
+					medal.AddComponent<UISprite>().spriteName = "ico_medal";
+					medal.AddComponent<AudioSource>();
+					view.medalList.Add(medal);
+				}
+			});
 			// The talks of the start and of the guide race's end: each side's face and line sit in that side's panel.
 			Contents<SimpleStartGuide>(RolePanels);
 			Contents<ViewGuidEnd>(RolePanels);
+			// The race tutorial: its screen, talk and selectors are seen and tapped through its own camera, which each
+			// step turns on and off; the talk's "next" mark sits in the talk; the selectors and the skip button wait hidden.
+			Contents<TutorialView>(view =>
+			{
+				foreach (Transform part in view.transform)
+					if (part.gameObject != view.cameraObject) part.parent = view.cameraObject.transform;
+				foreach (Component part in new Component[] { view.labelChat, view.spriteImgNext }) part.transform.parent = view.objAssistant.transform;
+				foreach (GameObject part in new[] { view.btnSkip, view.turnLeftCollider, view.turnRightCollider, view.btnSelectorInput, view.btnSelectorCamera,
+					view.btnSelectorProp, view.regionSelectorLap.gameObject, view.regionSelectorMode.gameObject, view.cameraObject })
+					part.SetActive(false);
+			});
 		}
 
 		static void RolePanels(SimpleStartGuide talk)

@@ -88,13 +88,16 @@ public static class Road
 		GameObject lap = Child("LapPlane", root.transform, wp.GetChild(0).position, wp.GetChild(0).rotation);
 		GameObject lapR = Child("LapPlaneReverse", root.transform, wpr.GetChild(0).position, wpr.GetChild(0).rotation);
 
-		// props
+		// props: at each of 4 points a row of boxes across the road
 		GameObject props = Child("Props", root.transform, Vector3.zero, Quaternion.identity);
 		for (int i = 0; i < 4; i++)
 		{
 			WaypointPose(2 + i * 5, false, out Vector3 p, out Quaternion q);
-			GameObject it = Child("Prop" + i, props.transform, p, q);
-			Engine.Place<PropPointItem>(it, x => x.type = i % 2 == 0 ? RaceConst.PropItemType.NITRO : RaceConst.PropItemType.RANDOM);
+			for (int j = -1; j <= 1; j++)
+			{
+				GameObject it = Child("Prop" + i + "_" + (j + 1), props.transform, p + q * new Vector3(5f * j, 0f, 0f), q);
+				Engine.Place<PropPointItem>(it, x => x.type = i % 2 == 0 ? RaceConst.PropItemType.NITRO : RaceConst.PropItemType.RANDOM);
+			}
 		}
 		GameObject nitroProp = Prefab("PropN2O", RaceConst.LAYER_PROP, true, RaceConst.TAG_PROPNITRO);
 		GameObject randomProp = Prefab("PropRandom", RaceConst.LAYER_PROP, true, RaceConst.TAG_PROPRANDOM);

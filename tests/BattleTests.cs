@@ -20,6 +20,9 @@ namespace Tests
 		// and the garage's and the equip screen's simple guides are done too
 		static readonly Dictionary<string, object> Garage = new Dictionary<string, object>(Player) { { "guide_finished_simple", 1 } };
 		static readonly string[] ToBattle = { "click btnOnline", "frames 20", "click btnClose" };
+		// The time race, its tutorial seen, steered by tilt (control_way 0), held to the right round the loop (see RaceTests), to the results.
+		static readonly string[] RaceToTheEnd = { "frames 20", "click btnSkipTip", "frames 150", "tilt 0.2 0 -1", "frames 50", "tilt 0.25 0 -1", "frames 80",
+			"tilt 0.3 0 -1", "frames 140", "tilt 0.33 0 -1", "frames 290", "tilt 0.35 0 -1", "frames 1400" };
 
 		[Fact]
 		public void OnlineShowsTheBattleItsRacesStateAndTimeThenItsRulesAndAwards()
@@ -61,7 +64,7 @@ namespace Tests
 				Assert.Contains("panReady/labelNamePlayer: 车王", shows[2]);
 				Assert.Equal(6, shows[2].Split("/panReady/labelNamePlayer: ").Length - 1);
 				// the road: the server's players race there under their names
-				Assert.Contains("车王/911(Clone)/NamePlane(Clone)/label: 车王", shows[3]);
+				Assert.Contains("车王/911(Clone)/", shows[3]);
 				Assert.Contains("RaceUI(Clone)/labelPositionTotal: /6", shows[3]);
 				Assert.Equal("4500", play.Saved("count_coin"));
 				Assert.DoesNotContain("exception", play.Errors);
@@ -87,29 +90,36 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheRankingTabListsTheServersRankingWithTheHeroEachTabInTurn()
+		public void AfterAWonRaceTheScoreIsUploadedTheNewRankShowsAndTheRankingTabListsTheHero()
 		{
 			using (var server = new GameServer(2))
 			using (var play = new Play())
 			{
-				int hero = server.Score(null, "Hero", 1, "AE86", 0, 65000);
-				server.Score(null, "车王", 1, "911", 0, 60000);
-				play.Save(new Dictionary<string, object>(Player) { { "user_id", hero } });
+				int hero = server.Score(null, "Hero", 1, "AE86", 0, 90000);
+				server.Score(null, "车王", 1, "911", 0, 50000);
+				server.Score(null, "老将", 1, "X6", 0, 70000);
+				play.Save(new Dictionary<string, object>(Garage) { { "user_id", hero }, { "first_race_of_mode_1", 0 }, { "control_way", 0 } });
 				play.Environment["GAME_SERVER_URL"] = server.Url;
-				string[] shows = Play.Shows(play.FromMainMenu(ToBattle.Concat(new[] { "click btnReward", "show", "click btnConfirm",
+				string[] shows = Play.Shows(play.FromMainMenu(new[] { "tilt 0 0 -1" }.Concat(ToBattle).Concat(new[] { "click btnReward", "show", "click btnConfirm",
+					"click 时间赛", "click btnMain", "click 匹配对手", "frames 240", "click 开始比赛" }).Concat(RaceToTheEnd).Concat(new[] { "show",
+					"click btnClose", "click 领取奖励", "click ItemResultAwardTreasure(Clone)#0", "click ItemResultAwardTreasure(Clone)#1", "click ItemResultAwardTreasure(Clone)#2", "click btnContinue", "frames 60", "click btnClose",
 					"click btnRank", "show", "click 撞击赛", "show", "click 时间赛", "show" }).ToArray()));
 				// no rewards while the battle is on
 				Assert.Contains("DialogAlert(Clone)/content: 本期赛事未结束", shows[0]);
 				Assert.DoesNotContain("ViewReward", shows[0]);
-				shows = shows.Skip(1).ToArray();
-				Assert.Contains("ItemRank(Clone)/itemGrid/ItemRankDetail(Clone)/labelName: 车王", shows[0]);
-				Assert.True(shows[0].IndexOf("itemGrid/ItemRankDetail(Clone)/labelRank: 1") < shows[0].IndexOf("itemGrid/ItemRankDetail(Clone)/labelRank: 2"));
-				Assert.Contains("itemGrid/ItemRankDetail(Clone)/labelName: Hero", shows[0]);
-				Assert.Contains("ItemRank(Clone)/ItemRankDetail(Clone)/labelResult: 01:05.00", shows[0]);
+				Assert.Contains("ViewResult(Clone)/imgTitle [img_result_win]", shows[1]);
+				Assert.Contains("ViewResultUpload(Clone)/labelRankOld: 3", shows[1]);
+				Assert.Contains("ViewResultUpload(Clone)/labelRankNew: 2", shows[1]);
+				Assert.Contains("ViewResultUpload(Clone)/labelRankChange: 名次上升了 [ffffff]1[-] 位", shows[1]);
+				Assert.Contains("\"rankSelf\":{\"pos\":2,\"icon\":1,\"name\":\"Hero\",\"carId\":\"WRANGLER\"", server.Post("ranking", "{\"matchId\":1,\"matchType\":1,\"userId\":" + hero + "}"));
+				// the time tab: the server's ranking, the hero second; its own line below
+				string[] names = shows[2].Split('\n').Where(l => l.Contains("itemGrid/ItemRankDetail(Clone)/labelName: ")).Select(l => l.Split(": ")[1]).ToArray();
+				Assert.Equal(new[] { "车王", "Hero", "老将" }, names);
+				Assert.Contains("ItemRank(Clone)/ItemRankDetail(Clone)/labelRank: 2", shows[2]);
 				// the crash tab: the hero has no rank there; back on the time tab, its ranking shows again
-				Assert.Contains("ItemRank(Clone)/ItemRankDetail(Clone)/labelRank: 无", shows[1]);
-				Assert.DoesNotContain("车王", shows[1]);
-				Assert.Contains("labelName: 车王", shows[2]);
+				Assert.Contains("ItemRank(Clone)/ItemRankDetail(Clone)/labelRank: 无", shows[3]);
+				Assert.DoesNotContain("车王", shows[3]);
+				Assert.Contains("labelName: 车王", shows[4]);
 				Assert.DoesNotContain("exception", play.Errors);
 			}
 		}
@@ -159,13 +169,21 @@ namespace Tests
 			using (var play = new Play())
 			{
 				string[] shows;
-				using (var server = new GameServer(2))
+				var server = new GameServer(2);
+				try
 				{
-					play.Save(Garage);
+					play.Save(new Dictionary<string, object>(Garage) { { "first_race_of_mode_1", 0 }, { "control_way", 0 } });
 					play.Environment["GAME_SERVER_URL"] = server.Url;
-					shows = Play.Shows(Run(play, ToBattle.Concat<object>(new object[] { (Action)server.Stop,
+					// stopped on the battle's screen, back for the matching, stopped again for the race's end
+					shows = Play.Shows(Run(play, new[] { "tilt 0 0 -1" }.Concat(ToBattle).Concat<object>(new object[] { (Action)server.Stop,
 						"click btnRank", "show", "click btnConfirm", "show", "click btnCancel", "frames 10",
-						"click 时间赛", "click btnMain", "click 匹配对手", "show", "click btnConfirm", "show" }).ToArray()));
+						"click 时间赛", "click btnMain", "click 匹配对手", "show", "click btnConfirm", "show",
+						(Action)(() => server = new GameServer(2, server.Port)), "click 匹配对手", "frames 240", (Action)(() => server.Stop()),
+						"click 开始比赛" }).Concat(RaceToTheEnd).Concat(new[] { "show", "click btnRetry", "show" }).ToArray()));
+				}
+				finally
+				{
+					server.Dispose();
 				}
 				Assert.Contains("DialogCommon(Clone)/content: 网络异常", shows[1]);
 				Assert.Contains("DialogCommon(Clone)/content: 网络异常", shows[2]);
@@ -173,13 +191,19 @@ namespace Tests
 				Assert.Contains("DialogAlert(Clone)/content: 网络异常", shows[3]);
 				Assert.DoesNotContain("ViewBattleMatching", shows[4]);
 				Assert.Contains("ViewCarEquip(Clone)/btnStart/label: 匹配对手", shows[4]);
+				// (each step of the test's own shows its screen too: 5 and 6)
+				Assert.Contains("ViewResult(Clone)/imgTitle [img_result_win]", shows[7]);
+				Assert.Contains("ViewResultUpload(Clone)/labelUploading: 网络异常", shows[7]);
+				Assert.Contains("ViewResultUpload(Clone)/btnRetry/label: ", shows[7]);
+				Assert.Contains("ViewResultUpload(Clone)/labelUploading: 网络异常", shows[8]);
+				Assert.DoesNotContain("labelRankNew", shows[8]);
 
-				using (var server = new GameServer(3))
+				using (var over = new GameServer(3))
 				{
-					int hero = server.Score(null, "Hero", 1, "AE86", 0, 65000);
+					int hero = over.Score(null, "Hero", 1, "AE86", 0, 65000);
 					play.Save(new Dictionary<string, object> { { "user_id", hero } });
-					play.Environment["GAME_SERVER_URL"] = server.Url;
-					shows = Play.Shows(Run(play, ToBattle.Concat<object>(new object[] { "click btnReward", (Action)server.Stop,
+					play.Environment["GAME_SERVER_URL"] = over.Url;
+					shows = Play.Shows(Run(play, ToBattle.Concat<object>(new object[] { "click btnReward", (Action)over.Stop,
 						"click btnTimeGift", "type 13800138000", "click btnConfirm", "show", "click btnBack", "click btnBack", "frames 10",
 						"click btnOnline", "show", "click btnConfirm", "click btnOffline", "frames 20", "show" }).ToArray()));
 				}

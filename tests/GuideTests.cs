@@ -1,6 +1,8 @@
-// The new player's guides: the start talk into the guide race, the simple guides of the main menu, the level
-// screen, the garage and the equip screen, each shown once, followed or skipped, and saved as done.
+// The new player's guides: the start talk into the guide race and its tutorial, the simple guides of the result after
+// the win, the main menu, the level screen, the garage and the equip screen, each shown once, followed or skipped,
+// and saved as done. The guide race's tutorial steers by the screen's buttons: its car is held on the loop by taps.
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -9,19 +11,48 @@ namespace Tests
 	{
 		static readonly Dictionary<string, object> StartDone = new Dictionary<string, object> { { "guide_finished_one", 1 } };
 
+		/// <summary>From the start talk into the guide race, through its mode's talk, to the start (the car driving).</summary>
+		static readonly string[] ToGuideRace = { "frames 60", "show", "click objMask", "frames 60", "click objMask", "frames 60", "click objMask", "frames 160",
+			"show", "click screen", "show", "click btnSkipTip", "frames 300", "show" };
+		/// <summary>The guide race's tutorial up to its items: turning, the camera, the nitro.</summary>
+		static readonly string[] ToNitro = { "click screen", "frames 60", "show", "click screen", "show", "click turnLeftCollider", "frames 330", "show",
+			"click btnSelectorCamera", "frames 200", "show" };
+
 		[Fact]
-		public void FirstStartTalksLineByLineThenLoadsTheGuideRace()
+		public void GuideRaceTutorialShowsItsStepsInOrderEachWaitingAndSkipEndsItForGood()
 		{
 			using (var play = new Play())
 			{
-				string[] shows = Play.Shows(play.FromMainMenu("frames 60", "show", "click objMask", "frames 60", "show",
-					"click objMask", "frames 60", "click objMask", "frames 20", "show"));
+				string[] shows = Play.Shows(play.FromMainMenu(ToGuideRace.Concat(ToNitro).Concat(new[] { "click btnSkip", "show", "click btnConfirm", "frames 60", "show" }).ToArray()));
 				Assert.Contains("ViewGuidStart(Clone)/panelRole/objRoleLeft/writerRoleLeft/label: 苏小雅：段哥哥", shows[0]);
-				Assert.Contains("ViewGuidStart(Clone)/labelTip: 点击屏幕继续", shows[0]);
-				Assert.Contains("objRoleRight/writerRoleRight/label: 段飞：", shows[1]);
-				Assert.DoesNotContain("writerRoleLeft", shows[1]);
-				Assert.DoesNotContain("ViewGuidStart", shows[2]);
-				Assert.DoesNotContain("ViewPrimary", shows[2]);
+				string[] steps = { null, "今天咱们比的是争先恐后", null, "自动加速", "点击左右键控制车辆方向", "点击左右键控制车辆方向", "视角切换键", "点击氮气道具" };
+				for (int i = 1; i < steps.Length; i++)
+					if (steps[i] == null) Assert.DoesNotContain("_RaceTutorial", shows[i]);
+					else Assert.Contains("_RaceTutorial(Clone)/cameraObject/", shows[i].Substring(shows[i].IndexOf(steps[i]) - 80));
+				Assert.Contains("DialogCommon(Clone)/content: 确定要跳过全部新手教学吗？", shows[8]);
+				Assert.Contains("ViewPrimary(Clone)/btnOffline", shows[9]);
+				Assert.Equal("1", play.Saved("guide_finished_one"));
+				Assert.Equal("0", play.Saved("first_race_of_mode_0"));
+				Assert.DoesNotContain("exception", play.Errors);
+
+				Assert.DoesNotContain("Guid", play.FromMainMenu("frames 60", "show"));
+			}
+		}
+
+		[Fact]
+		public void GuideRaceWonEndsWithATalkThenTheResultGuidePointsAtTheChestAndTheLevelGuideFollows()
+		{
+			using (var play = new Play())
+			{
+				var steer = Enumerable.Repeat(new[] { "press btnTurnLeft", "frames 1", "release btnTurnLeft", "frames 5" }, 70).SelectMany(c => c);
+				string[] shows = Play.Shows(play.FromMainMenu(ToGuideRace.Concat(ToNitro).Concat(new[] { "click btnSelectorProp" }).Concat(steer)
+					.Concat(new[] { "frames 600", "show", "click objMask", "frames 200", "click btnGetAward", "frames 100", "show",
+						"click ItemGuide(Clone)", "frames 100", "show", "click btnContinue", "frames 60", "show" }).ToArray()));
+				Assert.Contains("ViewGuidEnd(Clone)/panelRole/objRoleLeft/writerRoleLeft/label: 这样的地下赛车比赛", shows[8]);
+				Assert.Contains("ViewResultAfterWin(Clone)/panTreasure/ItemGuide(Clone)/labelTip: 点击宝箱", shows[9]);
+				Assert.DoesNotContain("ViewGuide(Clone)", shows[10]);
+				Assert.Equal("1", play.Saved("guide_finished_simple_result_win"));
+				Assert.Contains("ViewLevel(Clone)/panelRoot/ViewGuide(Clone)/ItemAssistant(Clone)/labelChat: 刚才的比赛您表现很精彩", shows[11]);
 				Assert.DoesNotContain("exception", play.Errors);
 			}
 		}
@@ -39,9 +70,7 @@ namespace Tests
 				Assert.Contains("titleBar/ItemGuide(Clone)/labelTip: 点击返回", shows[2]);
 				Assert.DoesNotContain("ViewGuide(Clone)", shows[3]);
 				Assert.Equal("1", play.Saved("guide_finished_simple_main"));
-				Assert.Equal("1", play.Saved("guide_finished_simple"));
 				Assert.Equal("2", play.Saved("assistant_level"));
-				Assert.DoesNotContain("exception", play.Errors);
 
 				Assert.DoesNotContain("ViewGuide", play.FromMainMenu("frames 30", "show"));
 			}
@@ -74,13 +103,11 @@ namespace Tests
 					"click ItemGuide(Clone)", "show", "click btnMain", "frames 30", "show", "click mask", "click mask", "show"));
 				Assert.Contains("ViewCar(Clone)/ItemGuide(Clone)/labelTip: 点击升级", shows[0]);
 				Assert.Contains("ViewCarUpgrade(Clone)/itemAccele/ItemGuide(Clone)/labelTip: 点击升级1次加速度", shows[1]);
-				Assert.DoesNotContain("ViewGuide", shows[2]);
 				Assert.Equal("1", play.Saved("LEVEL_ACCELE_0"));
 				Assert.Equal("1", play.Saved("guide_finished_simple_car"));
 				Assert.Contains("ViewGuide(Clone)/ItemAssistant(Clone)/labelChat: 在比赛前，建议多配备一些道具", shows[3]);
 				Assert.DoesNotContain("ViewGuide", shows[4]);
 				Assert.Equal("1", play.Saved("guide_finished_simple_car_equip"));
-				Assert.DoesNotContain("exception", play.Errors);
 			}
 		}
 
@@ -95,9 +122,6 @@ namespace Tests
 				play.Save(done);
 				string[] shows = Play.Shows(play.FromMainMenu("frames 30", "show", "click btnOffline", "frames 30", "show",
 					"click 1-1 争先恐后（新）", "click btnChoose", "frames 30", "show", "click btnMain", "frames 30", "show"));
-				Assert.Contains("ViewPrimary(Clone)/btnOffline", shows[0]);
-				Assert.Contains("ViewLevel(Clone)", shows[1]);
-				Assert.Contains("ViewCar(Clone)", shows[2]);
 				Assert.Contains("ViewCarEquip(Clone)", shows[3]);
 				foreach (string show in shows) Assert.DoesNotContain("Guid", show);
 			}

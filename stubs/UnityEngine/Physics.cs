@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, a plain step: a Rigidbody moves by its velocity, AddForce changes the velocity,
-// trigger and collision messages are sent where colliders' bounds overlap, Raycast and OverlapSphere look at
-// colliders' bounds.
+// trigger and collision messages are sent where colliders' bounds overlap (bodies that run into each other stop
+// closing), Raycast and OverlapSphere look at colliders' bounds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -244,8 +244,22 @@ namespace UnityEngine
 			}
 			Vector3 rel = (a.attachedRigidbody != null ? a.attachedRigidbody.velocity : Vector3.zero) - (b.attachedRigidbody != null ? b.attachedRigidbody.velocity : Vector3.zero);
 			Vector3 point = b.ClosestPointOnBounds(a.bounds.center);
+			if (phase == "Enter") Stop(a.attachedRigidbody, b.attachedRigidbody, (a.bounds.center - point).normalized);
 			Notify(a, "OnCollision" + phase, new Collision { collider = b, relativeVelocity = rel, contacts = new[] { new ContactPoint { point = point, normal = (a.bounds.center - point).normalized, thisCollider = a, otherCollider = b } } });
 			Notify(b, "OnCollision" + phase, new Collision { collider = a, relativeVelocity = -rel, contacts = new[] { new ContactPoint { point = point, normal = (point - a.bounds.center).normalized, thisCollider = b, otherCollider = a } } });
+		}
+
+		/// <summary>Bodies that run into each other don't pass through: the speed with which they close along the
+		/// contact's normal n (from b to a) is taken away, shared by their masses (a body without a rigidbody, or a
+		/// kinematic one, doesn't move).</summary>
+		static void Stop(Rigidbody a, Rigidbody b, Vector3 n)
+		{
+			float wa = a != null && !a.isKinematic ? 1f / Math.Max(a.mass, 0.001f) : 0f, wb = b != null && !b.isKinematic ? 1f / Math.Max(b.mass, 0.001f) : 0f;
+			float closing = Vector3.Dot((a != null ? a.velocity : Vector3.zero) - (b != null ? b.velocity : Vector3.zero), n);
+			if (closing >= 0f || wa + wb <= 0f || n == Vector3.zero) return;
+			float j = -closing / (wa + wb);
+			if (wa > 0f) a.velocity += n * (j * wa);
+			if (wb > 0f) b.velocity -= n * (j * wb);
 		}
 
 		static void Notify(Collider c, string message, object arg)

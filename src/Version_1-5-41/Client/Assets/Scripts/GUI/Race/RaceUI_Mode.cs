@@ -108,12 +108,35 @@ public class RaceUI_Mode
 /// <summary> 时间赛: 剩余时间由核查点计算, 经过核查点加时 </summary>
 public class RaceUI_ModeTime : RaceUI_Mode
 {
+	private const float ADD_TIME_SHOW = 1f;		// 经过核查点后, 加时前的时间停留1秒, 再显示加时后的时间
+	private float addTimeShow;
+
+	public override void Reset()
+	{
+		addTimeShow = 0f;
+		base.Reset();
+	}
+
+	public override void Update(float deltaTime)
+	{
+		if (addTimeShow > 0f)
+		{
+			addTimeShow -= deltaTime;
+			if (addTimeShow <= 0f && mgr.checkpoints != null)
+			{
+				mgr.checkpoints.NextCheckPointShow();
+			}
+		}
+		base.Update(deltaTime);
+	}
+
 	public override void NextCheckPoint(bool newLap)
 	{
 		if (mgr.checkpoints != null)
 		{
 			mgr.checkpoints.NextCheckPoint(newLap);
 			mgr.sound.PlayToolSound(SoundController.SoundType.AUDIO_ADDTIME);
+			addTimeShow = ADD_TIME_SHOW;
 		}
 		base.NextCheckPoint(newLap);
 	}
