@@ -17,7 +17,8 @@ namespace Tests
 		/// <summary>The frames from the start to PreloadScene's "tap to continue", then the tap.</summary>
 		public static readonly string[] ToMainMenu = { "frames 30", "click background" };
 		public readonly string Prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-		public readonly Dictionary<string, string> Environment = new Dictionary<string, string>();
+		/// <summary>The host's settings; Unity's Random is seeded, so that each run plays the same.</summary>
+		public readonly Dictionary<string, string> Environment = new Dictionary<string, string> { { "UNITY_RANDOM_SEED", "1" } };
 		public string Errors { get; private set; } = "";
 		public int ExitCode { get; private set; }
 

@@ -68,7 +68,8 @@ namespace Tests
 		{
 			using (var play = New())
 			{
-				string[] shows = Race(play, "1-1 争先恐后（新）", "show", "click btnSkipTip", "frames 10", "show", "frames 140", "show", "frames 300", "show");
+				string[] shows = Race(play, "1-1 争先恐后（新）", "show", "click btnSkipTip", "frames 10", "show", "frames 140", "show", "frames 300", "show",
+					"click btnCamera");
 				Assert.Contains("_RaceModeInfo(Clone)/labelTitle: 争先恐后 —— 保持领先直到终点！", shows[0]);
 				Assert.Contains("_RaceModeInfo(Clone)/labelCondition: 到达终点线并获得前 3 名", shows[0]);
 				Assert.Contains("labelSkipTip: 跳过提示", shows[0]);
@@ -86,6 +87,8 @@ namespace Tests
 				// the cars have moved: the hero has passed the slowest AI car
 				Assert.NotEqual(Standings(shows[1]), Standings(shows[3]));
 				Assert.NotEqual("6", Line(shows[3], "RaceUI(Clone)/labelPosition:"));
+				// the camera button switches the view from overlooking to behind the car, kept for the next race
+				Assert.Equal("1", play.Saved("drive_view"));
 				Assert.DoesNotContain("exception", play.Errors);
 			}
 		}
@@ -197,7 +200,7 @@ namespace Tests
 			using (var play = New())
 			{
 				string[] shows = Race(play, "2-4 分秒必争（新）", Sensor, "click btnSkipTip", Left, "frames 200", "show", "frames 300", "show",
-					"frames 800", "show", "tilt 1 0 0", "frames 1700", "show");
+					"frames 1600", "show", "tilt 1 0 0", "frames 1700", "show");
 				Assert.Contains("RaceUI(Clone)/labelRaceTip: 剩余时间：", shows[0]);
 				Assert.Contains("RaceUI(Clone)/labelLap: 1 /", shows[0]);
 				Assert.Contains("RaceUI(Clone)/labelLapTotal: 2  圈", shows[0]);
@@ -233,7 +236,7 @@ namespace Tests
 		{
 			using (var play = New())
 			{
-				string[] shows = Race(play, "1-4 百万金币（新）", Sensor, "click btnSkipTip", Right, "frames 450", "show", "frames 1400", "show");
+				string[] shows = Race(play, "1-4 百万金币（新）", Sensor, "click btnSkipTip", Right, "frames 450", "show", "frames 1800", "show");
 				Assert.Contains("RaceUI(Clone)/labelRaceTip: 捡取金币：", shows[0]);
 				Assert.Matches(@"labelRaceLeftTime: [1-9]\d*   01:\d\d\.\d\d", shows[0]);
 				Assert.Contains("RaceUI(Clone)/coinNum/objCached/num0 [efx_", shows[0]);
@@ -248,7 +251,7 @@ namespace Tests
 		{
 			using (var play = New())
 			{
-				string[] shows = Race(play, "1-7 逆境求生（新）", Sensor, "click btnSkipTip", Right, "frames 100", "show", "frames 1800", "show");
+				string[] shows = Race(play, "1-7 逆境求生（新）", Sensor, "click btnSkipTip", Right, "frames 100", "show", "frames 2300", "show");
 				Assert.Contains("RaceUI(Clone)/labelRaceTip: 剩余生命：", shows[0]);
 				Assert.Contains("RaceUI(Clone)/labelRaceLeftTime: 5", shows[0]);
 				Assert.Contains("ViewResult(Clone)/labelCondition: 保留 1 生命", shows[1]);

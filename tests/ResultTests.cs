@@ -67,7 +67,7 @@ namespace Tests
 				int hero = System.Array.IndexOf(names, "Hero");
 				float[] done = times.Where(t => t != "未完成").Select(Seconds).ToArray();
 				Assert.Equal(done.OrderBy(t => t), done);
-				Assert.Equal(times.Take(hero + 1).Count(t => t != "未完成"), hero + 1);
+				Assert.Equal(hero + 1, times.Take(hero + 1).Count(t => t != "未完成"));
 				Assert.Equal(new[] { times[hero] }, Values(shows[0], "ViewResult(Clone)/labelResult"));
 				Assert.Equal(new[] { "新纪录!!" }, Values(shows[0], "labelRecord"));
 				Assert.True(Seconds(times[hero]) < 70);
@@ -117,7 +117,8 @@ namespace Tests
 			using (var play = New(("count_diamond", "1")))
 			{
 				string[] shows = Shows(play, Win(), new[] { "click btnGetAward", "frames 150", "key Escape down", "key Escape up", "frames 30", "show",
-					"click ItemResultAwardTreasure(Clone)#3", "show", "click btnCancel" }, Chests, new[] { "show", "key Escape down", "key Escape up", "frames 60", "show", "click 1-3 夺命追击（新）", "click btnChoose", "frames 30", "show" });
+					"click ItemResultAwardTreasure(Clone)#3", "show", "click btnCancel" }, Chests,
+					new[] { "show", "key Escape down", "key Escape up", "frames 60", "show", "click 1-3 夺命追击（新）", "click btnChoose", "frames 30", "show" });
 				// the back key waits for the chests of the medals won, then goes back to the levels
 				Assert.Contains("ViewResultAfterWin(Clone)/labelTitle: 领取奖励", shows[0]);
 				// the paid chest is refused short of diamonds (the dialog offers them for real money): closed, no diamond taken

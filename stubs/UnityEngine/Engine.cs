@@ -39,7 +39,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToList()) DestroyNow(g);
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
 			sceneToLoad = null; loadingOperation = null; LoadedScene = null; QuitRequested = false; FrameCount = 0;
-			Time.Reset(); Input.Reset(); PlayerPrefs.Reload();
+			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Random.Reset();
 		}
 
 		/// <summary>Loads a registered scene at once (the host's start).</summary>

@@ -332,6 +332,12 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 		public static int seed { set { rng = new System.Random(value); } }
+		/// <summary>A new start: seeded from UNITY_RANDOM_SEED when it is set (so a run can be played again), else anew.</summary>
+		internal static void Reset()
+		{
+			string s = Environment.GetEnvironmentVariable("UNITY_RANDOM_SEED");
+			rng = int.TryParse(s, out int seedValue) ? new System.Random(seedValue) : new System.Random();
+		}
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
