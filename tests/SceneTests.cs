@@ -67,6 +67,39 @@ namespace Tests
 			}
 		}
 
+		/// <summary>The sound effects played on the object tagged SoundEffect.</summary>
+		static int EffectsPlayed()
+		{
+			return GameObject.FindGameObjectWithTag(Constant.TAG_SOUND_EFFECT).GetComponent<AudioSource>().oneShots.Count;
+		}
+
+		[Fact]
+		public void SoundEffectsPlayOnlyWithTheSoundSwitchOn()
+		{
+			string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", prefs);
+			try
+			{
+				var host = new GameHost(TextWriter.Null);
+				host.Start(Scenes.Start);
+				Assert.Equal(1, EffectsPlayed());	// the loading sound
+				foreach (string c in Play.ToMainMenu) host.Run(c);
+				host.Run("click titleBar/btnSetting");
+				host.Run("click btnSound");
+				host.Stop();
+
+				host = new GameHost(TextWriter.Null);
+				host.Start(Scenes.Start);
+				Assert.Equal(0, EffectsPlayed());
+			}
+			finally
+			{
+				Engine.Reset();
+				Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", null);
+				if (Directory.Exists(prefs)) Directory.Delete(prefs, true);
+			}
+		}
+
 		[Fact]
 		public void TheLogoMovesOnToTheSceneItNamesAfterItsWait()
 		{

@@ -120,7 +120,7 @@ namespace UnityEngine
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					if (f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null || f.IsInitOnly) continue;
-					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType.IsArray || f.FieldType == typeof(string)
+					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType.IsArray || f.FieldType == typeof(string) || f.FieldType == typeof(AudioClip)
 						|| (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
 						|| (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
 						list.Add(f);
@@ -138,6 +138,11 @@ namespace UnityEngine
 			{
 				object value = f.GetValue(c);
 				if (value is Object o && o) continue;
+				if (f.FieldType == typeof(AudioClip))
+				{
+					f.SetValue(c, new AudioClip { name = f.Name });	// the sound is not here: a blank clip
+					continue;
+				}
 				if (f.FieldType == typeof(string))
 				{
 					if (value == null) f.SetValue(c, "");	// a saved text is never null
