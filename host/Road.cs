@@ -11,6 +11,10 @@ public static class Road
 {
 	public const float R = 150f;
 	public const int WP = 24;
+	/// <summary>S06's radius: a lap of about 3500 m.</summary>
+	public const float R6 = 550f;
+	/// <summary>The loop's radius of the road being built (S06, the guide race's road, is longer: see Scenes).</summary>
+	static float radius = R;
 
 	static GameObject Child(string name, Transform parent, Vector3 pos, Quaternion rot, int layer = 0)
 	{
@@ -26,7 +30,7 @@ public static class Road
 	static void WaypointPose(int i, bool reverse, out Vector3 pos, out Quaternion rot)
 	{
 		float a = (reverse ? -i : i) * 2f * Mathf.PI / WP;
-		pos = new Vector3(R * Mathf.Sin(a), 0f, -R * Mathf.Cos(a));
+		pos = new Vector3(radius * Mathf.Sin(a), 0f, -radius * Mathf.Cos(a));
 		Vector3 tangent = new Vector3(Mathf.Cos(a), 0f, Mathf.Sin(a));
 		if (reverse) tangent = -tangent;
 		rot = Quaternion.LookRotation(tangent);
@@ -71,8 +75,12 @@ public static class Road
 		return c;
 	}
 
-	public static void Build()
+	public static void Build() { Build(R); }
+
+	/// <summary>A loop of radius r.</summary>
+	public static void Build(float r)
 	{
+		radius = r;
 		GameObject root = new GameObject("Road");
 		// the road: one flat box on the ROAD layer, its top at y = 0
 		for (int i = 0; i < WP; i++)

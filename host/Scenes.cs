@@ -40,8 +40,11 @@ namespace Host
 				Common();
 			});
 			// The roads that the levels' map ids name.
-			foreach (string road in new[] { "S01", "S02", "S03", "S05", "S06", "S07", "S08" })
+			foreach (string road in new[] { "S01", "S02", "S03", "S05", "S07", "S08" })
 				Engine.RegisterScene(road, Road.Build);
+			// S06, the guide race's road (1 lap), is longer, as its Unity scene was: the race tutorial's magnet step
+			// shows at 1400 m driven, and its super, input and gravity steps follow before the finish.
+			Engine.RegisterScene("S06", () => Road.Build(Road.R6));
 			Engine.RegisterScene("LogoScene", () => Screen<Logo>("Logo"));
 			// The logo's next scene: the camera that Test's Shake shakes.
 			Engine.RegisterScene("TestScene", () =>

@@ -1,6 +1,6 @@
 // The new player's guides: the start talk into the guide race and its tutorial, the simple guides of the result after
 // the win, the main menu, the level screen, the garage and the equip screen, each shown once, followed or skipped,
-// and saved as done. The guide race's tutorial steers by the screen's buttons: its car is held on the loop by taps.
+// and saved as done. The guide race's road (S06) is a wide loop that its car follows by itself.
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -23,14 +23,20 @@ namespace Tests
 		{
 			using (var play = new Play())
 			{
-				string[] shows = Play.Shows(play.FromMainMenu(ToGuideRace.Concat(ToNitro).Concat(new[] { "click btnSkip", "show", "click btnConfirm", "frames 60", "show" }).ToArray()));
+				// a tilt given (the phone has the sensor): the input and gravity steps follow the items' steps
+				string[] shows = Play.Shows(play.FromMainMenu(new[] { "tilt 0 0 -1" }.Concat(ToGuideRace).Concat(ToNitro).Concat(new[] {
+					"click btnSelectorProp", "frames 100", "show", "frames 200", "show", "click btnSelectorProp", "frames 100", "show", "frames 150", "show",
+					"click btnSelectorProp", "frames 200", "show", "frames 100", "show", "click btnSelectorInput", "frames 30", "show", "click btnSwitchInput", "frames 10", "show",
+					"click btnSkip", "show", "click btnConfirm", "frames 60", "show" }).ToArray()));
 				Assert.Contains("ViewGuidStart(Clone)/panelRole/objRoleLeft/writerRoleLeft/label: 苏小雅：段哥哥", shows[0]);
-				string[] steps = { null, "今天咱们比的是争先恐后", null, "自动加速", "点击左右键控制车辆方向", "点击左右键控制车辆方向", "视角切换键", "点击氮气道具" };
+				// each step waits: the magnet for 1400 m driven, the super and the input for their time, the gravity for sensor steering
+				string[] steps = { null, "今天咱们比的是争先恐后", null, "自动加速", "点击左右键控制车辆方向", "点击左右键控制车辆方向", "视角切换键", "点击氮气道具",
+					null, "点击磁铁道具", null, "点击冲刺道具", null, "重力感应[-]的驾驶方式", null, "左右倾斜设备控制车辆方向" };
 				for (int i = 1; i < steps.Length; i++)
 					if (steps[i] == null) Assert.DoesNotContain("_RaceTutorial", shows[i]);
 					else Assert.Contains("_RaceTutorial(Clone)/cameraObject/", shows[i].Substring(shows[i].IndexOf(steps[i]) - 80));
-				Assert.Contains("DialogCommon(Clone)/content: 确定要跳过全部新手教学吗？", shows[8]);
-				Assert.Contains("ViewPrimary(Clone)/btnOffline", shows[9]);
+				Assert.Contains("DialogCommon(Clone)/content: 确定要跳过全部新手教学吗？", shows[16]);
+				Assert.Contains("ViewPrimary(Clone)/btnOffline", shows[17]);
 				Assert.Equal("1", play.Saved("guide_finished_one"));
 				Assert.Equal("0", play.Saved("first_race_of_mode_0"));
 				Assert.DoesNotContain("exception", play.Errors);
@@ -44,10 +50,10 @@ namespace Tests
 		{
 			using (var play = new Play())
 			{
-				var steer = Enumerable.Repeat(new[] { "press btnTurnLeft", "frames 1", "release btnTurnLeft", "frames 5" }, 70).SelectMany(c => c);
-				string[] shows = Play.Shows(play.FromMainMenu(ToGuideRace.Concat(ToNitro).Concat(new[] { "click btnSelectorProp" }).Concat(steer)
-					.Concat(new[] { "frames 600", "show", "click objMask", "frames 200", "click btnGetAward", "frames 100", "show",
-						"click ItemGuide(Clone)", "frames 100", "show", "click btnContinue", "frames 60", "show" }).ToArray()));
+				// the nitro, the magnet (at 1400 m) and the super taken, to the finish: the three medals' chests, each pointed at
+				string[] shows = Play.Shows(play.FromMainMenu(ToGuideRace.Concat(ToNitro).Concat(new[] { "click btnSelectorProp", "frames 330", "click btnSelectorProp",
+					"frames 250", "click btnSelectorProp" }).Concat(new[] { "frames 1300", "show", "click objMask", "frames 200", "click btnGetAward", "frames 100", "show",
+						"click ItemGuide(Clone)", "frames 30", "click ItemGuide(Clone)", "frames 30", "click ItemGuide(Clone)", "frames 100", "show", "click btnContinue", "frames 60", "show" }).ToArray()));
 				Assert.Contains("ViewGuidEnd(Clone)/panelRole/objRoleLeft/writerRoleLeft/label: 这样的地下赛车比赛", shows[8]);
 				Assert.Contains("ViewResultAfterWin(Clone)/panTreasure/ItemGuide(Clone)/labelTip: 点击宝箱", shows[9]);
 				Assert.DoesNotContain("ViewGuide(Clone)", shows[10]);

@@ -2,6 +2,7 @@
 // with the AI cars and traffic, the items, pause, the finish and each race mode the levels use.
 // The road is a loop: the hero's car steers itself a little towards the road; a phone held at a slight tilt
 // (sensor steering) follows the curve, to the right on a level driven backwards (1-1), to the left otherwise.
+// S06's loop (1-3, 1-7, the guide race) is wider and longer: a lap there takes about a minute.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -223,7 +224,7 @@ namespace Tests
 			using (var play = New(("count_dash", "3")))
 			{
 				string[] shows = Race(play, "1-3 夺命追击（新）", Sensor, "click btnSkipTip", Left, "frames 150", "click itemSuper", "frames 300", "show",
-					"click itemSuper", "frames 300", "click itemSuper", "frames 1200", "show");
+					"click itemSuper", "frames 300", "click itemSuper", "frames 1900", "show");
 				Assert.Contains("RaceUI(Clone)/labelRaceTip: 撞毁车辆：", shows[0]);
 				Assert.Matches(@"labelRaceLeftTime: [1-9]\d*   01:\d\d\.\d\d", shows[0]);
 				Assert.Contains("ViewResult(Clone)/labelCondition: 撞毁 10 辆车", shows[1]);
@@ -251,7 +252,7 @@ namespace Tests
 		{
 			using (var play = New())
 			{
-				string[] shows = Race(play, "1-7 逆境求生（新）", Sensor, "click btnSkipTip", Right, "frames 100", "show", "frames 2300", "show");
+				string[] shows = Race(play, "1-7 逆境求生（新）", Sensor, "click btnSkipTip", Right, "frames 100", "show", "frames 3600", "show");
 				Assert.Contains("RaceUI(Clone)/labelRaceTip: 剩余生命：", shows[0]);
 				Assert.Contains("RaceUI(Clone)/labelRaceLeftTime: 5", shows[0]);
 				Assert.Contains("ViewResult(Clone)/labelCondition: 保留 1 生命", shows[1]);
