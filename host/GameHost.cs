@@ -45,9 +45,8 @@ namespace Host
 			return true;
 		}
 
-		public void Stop() { PlayerPrefsFlush(); }
-
-		static void PlayerPrefsFlush() { PlayerPrefs.Save(); }
+		/// <summary>Saves PlayerPrefs, as the player does when it ends.</summary>
+		public void Stop() { PlayerPrefs.Save(); }
 
 		public void Frames(int n)
 		{
@@ -84,11 +83,10 @@ namespace Host
 					Frames(n);
 					return;
 				case "show": output.WriteLine(Show()); return;
-				case "quit": Engine.QuitRequested = true; Stop(); return;
+				case "quit": Engine.QuitRequested = true; return;
 				default: output.WriteLine("unknown command: " + words[0] + " (click, press, release, key, type, tilt, frames, show, quit)"); return;
 			}
 			Frames(FramesPerCommand);
-			if (Engine.QuitRequested) Stop();
 		}
 
 		static float Float(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -70,9 +70,10 @@ namespace Host
 					stars.starList.Add(star);
 				}
 			});
-			// A button takes its taps through its collider (which Disabled switches off).
-			foreach (Type button in new[] { typeof(LabelButtonWidget), typeof(ImageButtonWidget), typeof(IconButtonWidget), typeof(SwitchButtonWidget), typeof(MarkButtonWidget) })
-				Engine.PrefabContents[button] = c => c.gameObject.AddComponent<BoxCollider>();
+			// A button (ImageButtonWidget and the label, icon and mark buttons built on it, a switch) takes its taps
+			// through its collider (which Disabled switches off).
+			Contents<ImageButtonWidget>(button => button.gameObject.AddComponent<BoxCollider>());
+			Contents<SwitchButtonWidget>(button => button.gameObject.AddComponent<BoxCollider>());
 			// The garage: the arrows bob through a tween on a child; the performance score switches in and out.
 			Contents<CarView>(view =>
 			{
@@ -108,9 +109,8 @@ namespace Host
 				// the video recorder's dot sits in a panel of its own, which the race shows only when recording is on
 				raceUI.spriteVideoRec.transform.parent = Child(raceUI, "videoRec").transform;
 			});
-			// A counter's four digits, under the part that it hides.
+			// A counter's four digits (RaceUI_NumEx's too), under the part that it hides.
 			Contents<RaceUI_Num>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
-			Contents<RaceUI_NumEx>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
 			// The option screen's tabs: settings, profile, help, about, feedback.
 			Contents<OptionView>(view => view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length));
 			// A day of the sign-in: its "got" stamp and today's highlight are sprites, hidden until the day is got or is today.
@@ -168,9 +168,14 @@ namespace Host
 					view.medalList.Add(medal);
 				}
 			});
-			// The talks of the start and of the guide race's end: each side's face and line sit in that side's panel.
-			Contents<SimpleStartGuide>(RolePanels);
-			Contents<ViewGuidEnd>(RolePanels);
+			// The talks of the start and of the guide race's end (ViewGuidEnd): each side's face and line sit in that
+			// side's panel.
+			Contents<SimpleStartGuide>(talk =>
+			{
+				foreach (Component part in new Component[] { talk.spriteRoleLeft, talk.writerRoleLeft }) part.transform.parent = talk.objRoleLeft.transform;
+				foreach (Component part in new Component[] { talk.spriteRoleRight, talk.writerRoleRight }) part.transform.parent = talk.objRoleRight.transform;
+				talk.objRoleLeft.transform.parent = talk.objRoleRight.transform.parent = talk.panelRole.transform;
+			});
 			// The race tutorial: its screen, talk and selectors are seen and tapped through its own camera, which each
 			// step turns on and off; the talk's "next" mark sits in the talk; the selectors and the skip button wait hidden.
 			Contents<TutorialView>(view =>
@@ -182,13 +187,6 @@ namespace Host
 					view.btnSelectorProp, view.regionSelectorLap.gameObject, view.regionSelectorMode.gameObject, view.cameraObject })
 					part.SetActive(false);
 			});
-		}
-
-		static void RolePanels(SimpleStartGuide talk)
-		{
-			foreach (Component part in new Component[] { talk.spriteRoleLeft, talk.writerRoleLeft }) part.transform.parent = talk.objRoleLeft.transform;
-			foreach (Component part in new Component[] { talk.spriteRoleRight, talk.writerRoleRight }) part.transform.parent = talk.objRoleRight.transform;
-			talk.objRoleLeft.transform.parent = talk.objRoleRight.transform.parent = talk.panelRole.transform;
 		}
 
 		static void Contents<T>(Action<T> lay) where T : Component

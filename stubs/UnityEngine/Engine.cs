@@ -86,7 +86,8 @@ namespace UnityEngine
 		public static Func<GameObject, Type, bool> PrefabCanHold;
 
 		/// <summary>What the prefabs hold beyond their fields' children (the items of their lists and arrays),
-		/// by component type: the host lays it out; it runs when such a component is added to a prefab instance.</summary>
+		/// by component type (a subclass's prefab holds what its base's does): the host lays it out; it runs when such
+		/// a component is added to a prefab instance.</summary>
 		public static readonly Dictionary<Type, Action<Component>> PrefabContents = new Dictionary<Type, Action<Component>>();
 
 		// ---- components ----
@@ -99,18 +100,24 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = go;
 			go.components.Add(c);
-			if (go.isPrefab && filling != null)
-			{
-				FillPrefabFields(c, filling);
-				if (PrefabContents.TryGetValue(type, out Action<Component> contents)) contents(c);
-			}
+			if (go.isPrefab && filling != null) FillPrefab(c, filling);
 			if (c is MonoBehaviour m && go.activeInHierarchy) Wake(m);
 			return c;
 		}
 
+		/// <summary>A component as a prefab holds it: its fields filled, then what the host lays out for its type, or
+		/// for the nearest of its base types that the host lays out.</summary>
+		static void FillPrefab(Component c, Stack<Type> filling)
+		{
+			FillPrefabFields(c, filling);
+			for (Type t = c.GetType(); t != null; t = t.BaseType)
+				if (PrefabContents.TryGetValue(t, out Action<Component> contents)) { contents(c); return; }
+		}
+
 		static readonly Dictionary<Type, FieldInfo[]> prefabFields = new Dictionary<Type, FieldInfo[]>();
 
-		/// <summary>The fields a prefab would hold: public (or [SerializeField]) GameObject, Transform and component fields.</summary>
+		/// <summary>The fields a prefab would hold: public (or [SerializeField]) GameObject, Transform and component
+		/// fields, arrays, lists, texts and sound clips.</summary>
 		static FieldInfo[] PrefabFields(Type type)
 		{
 			if (prefabFields.TryGetValue(type, out FieldInfo[] fields)) return fields;
@@ -238,7 +245,7 @@ namespace UnityEngine
 
 		// ---- cloning ----
 
-		internal static Object Clone(Object original, Transform parent)
+		internal static Object Clone(Object original)
 		{
 			if (original is GameObject go) return CloneObject(go);
 			if (original is Component c)
@@ -247,7 +254,7 @@ namespace UnityEngine
 				int index = c.gameObject.components.IndexOf(c);
 				return copy.components[index];
 			}
-			if (original is ScriptableAsset asset) return asset.Copy();
+			if (original is ScriptableAsset) return original.ShallowCopy();
 			return original;
 		}
 
@@ -274,7 +281,7 @@ namespace UnityEngine
 			foreach (Component c in source.components)
 			{
 				if (c is Transform || c.destroyed) continue;
-				Component cc = (Component)c.Copy();
+				Component cc = (Component)c.ShallowCopy();
 				cc.gameObject = copy;
 				if (cc is MonoBehaviour m) { m.awoken = false; m.started = false; }
 				copy.components.Add(cc);
@@ -307,8 +314,6 @@ namespace UnityEngine
 				}
 		}
 
-		internal static object Copy(this Object o) { return o.ShallowCopy(); }
-
 		/// <summary>A blank prefab, as Resources.Load gives it for a path whose art is not here.</summary>
 		public static GameObject BlankPrefab(string name)
 		{
@@ -331,11 +336,7 @@ namespace UnityEngine
 			T c = go.AddComponent<T>();
 			if (setup != null) setup(c);
 			go.isPrefab = prefab;
-			if (prefab)
-			{
-				FillPrefabFields(c, new Stack<Type>());
-				if (PrefabContents.TryGetValue(typeof(T), out Action<Component> contents)) contents(c);
-			}
+			if (prefab) FillPrefab(c, new Stack<Type>());
 			go.activeSelfValue = active;
 			if (active) Activate(go);
 			return c;
@@ -407,7 +408,7 @@ namespace UnityEngine
 			return co;
 		}
 
-		/// <summary>Runs a coroutine until it waits; false once it is done.</summary>
+		/// <summary>Runs a coroutine until it waits, or marks it done.</summary>
 		static void Step(Coroutine co)
 		{
 			while (co.stack.Count > 0)
@@ -489,7 +490,7 @@ namespace UnityEngine
 		static void Send(IEnumerable<MonoBehaviour> behaviours, string message)
 		{
 			foreach (MonoBehaviour m in behaviours)
-				if (m && m.enabled && m.gameObject.activeInHierarchy && (m.started || message == "Start")) SafeCall(m, message);
+				if (m && m.enabled && m.gameObject.activeInHierarchy) SafeCall(m, message);
 		}
 
 		/// <summary>Runs one frame.</summary>
@@ -537,14 +538,5 @@ namespace UnityEngine
 	}
 
 	/// <summary>Assets that Instantiate copies as values (materials and the like).</summary>
-	public abstract class ScriptableAsset : Object
-	{
-		internal Object Copy() { return (Object)MemberwiseClone(); }
-	}
-
-	static class Copying
-	{
-		static readonly MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-		internal static object ShallowCopy(this Object o) { return clone.Invoke(o, null); }
-	}
+	public abstract class ScriptableAsset : Object { }
 }
