@@ -215,41 +215,13 @@ namespace Tests
 			}
 		}
 
-		/// <summary>Plays from the start to the main menu and on as Play.FromMainMenu does, but runs each Action step once
-		/// the host has done the commands before it (it types a `show` to know that: its screen is in the output).</summary>
+		/// <summary>Plays from the start to the main menu and on as Play.FromMainMenu does, running each Action step
+		/// once the host has done the commands before it (Play.Run); no script may throw.</summary>
 		static string Run(Play play, params object[] steps)
 		{
-			var start = new ProcessStartInfo("dotnet")
-			{
-				RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
-			};
-			start.ArgumentList.Add(typeof(Host.GameHost).Assembly.Location);
-			start.Environment["UNITY_PLAYERPREFS_DIR"] = play.Prefs;
-			foreach (var pair in play.Environment) start.Environment[pair.Key] = pair.Value;
-			var output = new StringBuilder();
-			using (Process p = Process.Start(start))
-			{
-				var error = p.StandardError.ReadToEndAsync();
-				int shows = 0, shown = 0;
-				foreach (object step in Play.ToMainMenu.Concat(steps))
-				{
-					string command = step as string ?? "show";
-					p.StandardInput.WriteLine(command);
-					if (command == "show") shows++;
-					if (step is Action act)
-					{
-						p.StandardInput.Flush();
-						for (string line; shown < shows && (line = p.StandardOutput.ReadLine()) != null; output.AppendLine(line))
-							if (line == "") shown++;
-						act();
-					}
-				}
-				p.StandardInput.Close();
-				output.Append(p.StandardOutput.ReadToEnd());
-				Assert.True(p.WaitForExit(180000), "the host did not end");
-				Assert.DoesNotContain("exception", error.Result);
-			}
-			return output.ToString();
+			string output = play.Run(null, Play.ToMainMenu.Concat(steps).ToArray());
+			Assert.DoesNotContain("exception", play.Errors);
+			return output;
 		}
 	}
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.Json;
 using Xunit;
 
@@ -23,7 +24,11 @@ namespace Tests
 		public int ExitCode { get; private set; }
 
 		/// <summary>Starts the host at a scene (its start command), types the commands, and returns what it printed.</summary>
-		public string Run(string scene, params string[] commands)
+		public string Run(string scene, params string[] commands) { return Run(scene, (object[])commands); }
+
+		/// <summary>As Run, where a step may also be an Action, run once the host has done the commands before it
+		/// (a `show` is typed for it, so that its screen in the output tells when).</summary>
+		public string Run(string scene, params object[] steps)
 		{
 			string host = typeof(Host.GameHost).Assembly.Location;
 			var start = new ProcessStartInfo("dotnet")
@@ -34,16 +39,30 @@ namespace Tests
 			if (scene != null) start.ArgumentList.Add(scene);
 			start.Environment["UNITY_PLAYERPREFS_DIR"] = Prefs;
 			foreach (var pair in Environment) start.Environment[pair.Key] = pair.Value;
+			var output = new StringBuilder();
 			using (Process p = Process.Start(start))
 			{
 				var error = p.StandardError.ReadToEndAsync();
-				var output = p.StandardOutput.ReadToEndAsync();
-				foreach (string c in commands) p.StandardInput.WriteLine(c);
+				int shows = 0, shown = 0;
+				foreach (object step in steps)
+				{
+					string command = step as string ?? "show";
+					p.StandardInput.WriteLine(command);
+					if (command == "show") shows++;
+					if (step is Action act)
+					{
+						p.StandardInput.Flush();
+						for (string line; shown < shows && (line = p.StandardOutput.ReadLine()) != null; output.AppendLine(line))
+							if (line == "") shown++;
+						act();
+					}
+				}
 				p.StandardInput.Close();
+				output.Append(p.StandardOutput.ReadToEnd());
 				Assert.True(p.WaitForExit(180000), "the host did not end");
 				Errors = error.Result;
 				ExitCode = p.ExitCode;
-				return output.Result;
+				return output.ToString();
 			}
 		}
 
