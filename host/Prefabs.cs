@@ -38,11 +38,14 @@ namespace Host
 					tween.AddComponent<TweenAlpha>();
 				}
 			});
-			// A locked chapter page's lock panel holds its mask, texts and buy button: unlocking destroys it whole.
+			// A locked chapter page's lock panel holds its mask, texts and buy button: unlocking destroys it whole. The
+			// panel takes the taps on its buttons, which have no collider of their own.
 			Contents<ItemChapterWidget>(chapter =>
 			{
 				foreach (Component part in new Component[] { chapter.mask.transform, chapter.labelTitle, chapter.labelDesc, chapter.btnBuyChapter, chapter.btnLockChapter })
 					part.transform.parent = chapter.panLock.transform;
+				foreach (Component button in new Component[] { chapter.btnBuyChapter, chapter.btnLockChapter })
+					UnityEngine.Object.DestroyImmediate(button.GetComponent<BoxCollider>());
 			});
 			// A locked level's mask; a level's three medals, each won or not; the detail's award lines' medals and difficulty stars.
 			Contents<ItemLevelWidget>(item => item.panMask.AddComponent<UISprite>().spriteName = "img_lock");
@@ -111,8 +114,21 @@ namespace Host
 			});
 			// A counter's four digits (RaceUI_NumEx's too), under the part that it hides.
 			Contents<RaceUI_Num>(num => num.spriteNums = Items<UISprite>(num.objCached.transform, "num", 4));
-			// The option screen's tabs: settings, profile, help, about, feedback.
-			Contents<OptionView>(view => view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length));
+			// The option screen's tabs: settings, profile, help, about, feedback; one toggle group, the first tab on.
+			Contents<OptionView>(view =>
+			{
+				view.tabArray = Items<ItemOptionTabWidget>(view, "tab", OptionController.TAB_TITLE_ARRAY.Length);
+				foreach (ItemOptionTabWidget tab in view.tabArray) tab.GetComponent<UIToggle>().group = 4;
+				view.tabArray[0].GetComponent<UIToggle>().startsActive = true;
+			});
+			// The about tab: its data buttons wait hidden until its hidden hint shows them; the copyright title is
+			// grey until then.
+			Contents<ItemAboutWidget>(about =>
+			{
+				about.btnClearData.gameObject.SetActive(false);
+				about.btnUnlockAll.gameObject.SetActive(false);
+				about.labelCopyrightTitle.color = Color.gray;
+			});
 			// A day of the sign-in: its "got" stamp and today's highlight are sprites, hidden until the day is got or is today.
 			Contents<ItemSignInWidget>(day =>
 			{
@@ -153,8 +169,9 @@ namespace Host
 			});
 			// The assistant upgrade's next-level panel is a sliding panel, which the main menu's guide lights up.
 			Contents<AssistantUpgradeView>(view => view.panLevelNext.AddComponent<SwitchWidget>());
-			// The result screens stand as UI roots of their own, over the hidden race screen: each holds the panel
-			// root under which its gifts and toasts are made.
+			// The pause and result screens stand as UI roots of their own, over the hidden race screen: each holds the
+			// panel root under which its settings (OptionController), gifts and toasts are made.
+			Contents<PauseView>(view => Child(view, "PanelRoot").tag = Constant.TAG_PANEL_ROOT);
 			Contents<ResultView>(view => Child(view, "PanelRoot").tag = Constant.TAG_PANEL_ROOT);
 			// The award screen's medals, one for each won (the others are destroyed), each ringing as it shows.
 			Contents<ResultAfterWinView>(view =>

@@ -111,23 +111,24 @@ public static class Road
 		GameObject randomProp = Prefab("PropRandom", RaceConst.LAYER_PROP, true, RaceConst.TAG_PROPRANDOM);
 		PropPointManager propMgr = Engine.Place<PropPointManager>(props, m => m.prefabProperties = new[] { nitroProp, randomProp });
 
-		// coins
-		CoinPointManager Coins(string name)
+		// coins: a few (Coins, the COIN_FEW levels': 30 a lap) or many (Coins2, COIN_MUCH's: a row of 25 at each
+		// waypoint, 600 a lap, so that a coin level's gold of 400 can be won)
+		CoinPointManager Coins(string name, int every, int count)
 		{
 			GameObject coins = Child(name, root.transform, Vector3.zero, Quaternion.identity);
 			coins.SetActive(false);
-			for (int i = 0; i < 6; i++)
+			for (int i = 1; i < WP; i += every)
 			{
-				WaypointPose(1 + i * 4, false, out Vector3 p, out Quaternion q);
+				WaypointPose(i, false, out Vector3 p, out Quaternion q);
 				GameObject it = Child("CoinPoint" + i, coins.transform, p, q);
-				Engine.Place<CoinPointItem>(it, x => { x.waypoint = 1 + i * 4; x.waypointR = WP - (1 + i * 4); });
+				Engine.Place<CoinPointItem>(it, x => { x.waypoint = i; x.waypointR = WP - i; x.count = count; });
 			}
 			GameObject coin = Prefab("Coin", RaceConst.LAYER_COIN, true);
 			coin.GetComponent<BoxCollider>().size = new Vector3(2, 2, 2);
 			PrefabChild(coin, "Mesh");
 			return Engine.Place<CoinPointManager>(coins, m => { m.coinPrefab = coin; });
 		}
-		CoinPointManager coins1 = Coins("Coins"), coins2 = Coins("Coins2");
+		CoinPointManager coins1 = Coins("Coins", 4, 5), coins2 = Coins("Coins2", 1, 25);
 
 		// checkpoints (time mode)
 		GameObject cps = Child("CheckPoints", root.transform, Vector3.zero, Quaternion.identity);

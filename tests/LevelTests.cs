@@ -98,7 +98,7 @@ namespace Tests
 			using (var play = new Play())
 			{
 				play.Save(Saves(("count_diamond", "100"), ("index_level_page", 3)));
-				string show = play.FromMainMenu("click btnOffline", "frames 30", "click panLock", "frames 20", "show");
+				string show = play.FromMainMenu("click btnOffline", "frames 30", "click btnLockChapter", "frames 20", "show");
 				Assert.Contains("labelChapterTitle: 第 3 章　公路宿敌", show);
 				Assert.Contains("panLock/labelDesc: [ffcc00]上一章通关[-]\n", show);
 				Assert.DoesNotContain("btnBuyChapter/label: 40", show);
@@ -106,7 +106,7 @@ namespace Tests
 				Assert.Null(play.Saved("CHAPTER_LOCKED_194"));
 
 				play.Save(new Dictionary<string, object> { { "CHAPTER_LOCKED_193", 0 }, { "GIFT_GOT_34", 1 } });
-				string[] shows = Play.Shows(play.FromMainMenu("click btnOffline", "frames 30", "show", "click panLock", "frames 20", "show"));
+				string[] shows = Play.Shows(play.FromMainMenu("click btnOffline", "frames 30", "show", "click btnBuyChapter", "frames 20", "show"));
 				Assert.Contains("panLock/btnBuyChapter/label: 40", shows[0]);
 				Assert.Contains("DialogAlert(Clone)/content: 您已成功解锁[ffff00] 第 3 章　公路宿敌 [-]", shows[1]);
 				Assert.Contains("labelSerialNum: 3-1 百万金币（新）", shows[1]);

@@ -71,8 +71,11 @@ namespace Tests
 		{
 			using (var play = Player())
 			{
-				string[] shows = Play.Shows(play.FromMainMenu("click btnService", "click btnQQ", "click btnQQGroup", "show", "click btnTel", "show",
-					"click btnService", "click btnFeedback", "show", "click ViewOption(Clone)/titleBar/btnBack", "click btnService", "click btnHelp", "show", "click tab3", "show"));
+				string[] shows = Play.Shows(play.FromMainMenu(new[] { "click btnService", "click btnQQ", "click btnQQGroup", "show", "click btnTel", "show",
+					"click btnService", "click btnFeedback", "show", "click ViewOption(Clone)/titleBar/btnBack", "click btnService", "click btnHelp", "show", "click tab3", "show",
+					"click tab2", "show", "click tab3", "click btnUnlockAll", "click btnClearData" }
+					// the about tab's hidden hint: quick taps on the logo, ten after the first
+					.Concat(Enumerable.Repeat("click imgLogo", 11)).Concat(new[] { "show" }).ToArray()));
 				Assert.Contains("ViewService(Clone)/labelQQCopyed: 已复制到剪贴板", shows[0]);
 				Assert.Contains("ViewService(Clone)/labelQQGroupCopyed: 已复制到剪贴板", shows[0]);
 				foreach (string call in new[] { "copyText(******)", "copyText(######)", "callPhone(4000000000)" })
@@ -85,6 +88,16 @@ namespace Tests
 				Assert.Contains("ItemAbout(Clone)/labelGameVersion: 游戏版本：1.0.00", shows[4]);
 				Assert.Contains("ItemAbout(Clone)/labelTel: 客服电话：4000000000", shows[4]);
 				Assert.DoesNotContain("ItemHelp", shows[4]);
+				Assert.Contains("ItemAbout(Clone)/labelCopyrightTitle: 版权声明", shows[4]);
+				// back to a tab seen before
+				Assert.Contains("ItemHelp(Clone)/itemGrid/ItemQA(Clone)/labelQuestion: 1.", shows[5]);
+				Assert.DoesNotContain("ItemAbout", shows[5]);
+				// the data buttons stay hidden; the title shows the channel (blank from the stand-in device)
+				Assert.Contains("nothing active named btnUnlockAll", shows[6]);
+				Assert.Contains("nothing active named btnClearData", shows[6]);
+				Assert.DoesNotContain("labelCopyrightTitle", shows[6]);
+				Assert.Contains("ItemAbout(Clone)/labelGameVersion", shows[6]);
+				Assert.Contains("device: com.omp.common.PayManager.getUMengChannelID()", play.Errors);
 			}
 		}
 

@@ -142,7 +142,10 @@ namespace Tests
 			{
 				string[] shows = Race(play, "1-1 争先恐后（新）", "click btnSkipTip", "frames 150", "click btnPause", "show", "frames 60",
 					"click btnResume", "show", "frames 30", "show", "click btnPause", "click btnRestart", "show",
-					"click btnSkipTip", "frames 150", "click btnPause", "click btnQuit", "frames 30", "show");
+					"click btnSkipTip", "frames 150",
+					// the paused race's settings: a switch saved, and back to the pause screen, then on with the race
+					"click btnPause", "click btnSetting", "show", "click btnSound", "click ViewOption(Clone)/titleBar/btnBack", "show",
+					"click btnResume", "frames 30", "show", "click btnPause", "click btnQuit", "frames 30", "show");
 				Assert.Contains("ViewPause(Clone)/btnResume/label: 回到比赛", shows[0]);
 				Assert.Contains("ViewPause(Clone)/btnRestart/label: 重新比赛", shows[0]);
 				Assert.Contains("ViewPause(Clone)/btnQuit/label: 退出比赛", shows[0]);
@@ -153,9 +156,15 @@ namespace Tests
 				// restarted: the introduction again, the time back to 0
 				Assert.Contains("_RaceModeInfo(Clone)/labelSkipTip: 跳过提示", shows[3]);
 				Assert.Equal(0, Seconds(shows[3]));
-				Assert.Contains("ViewLevel(Clone)/labelChapterTitle: 第 1 章　初出江湖", shows[4]);
-				Assert.Contains("labelSerialNum: 1-1 争先恐后", shows[4]);
-				Assert.DoesNotContain("RaceUI", shows[4]);
+				Assert.Contains("ViewOption(Clone)/ItemSetting(Clone)/btnSound/label: 游戏音效：", shows[4]);
+				Assert.Equal("0", play.Saved("sound_switch"));
+				Assert.Contains("ViewPause(Clone)/btnResume/label: 回到比赛", shows[5]);
+				Assert.DoesNotContain("ViewOption", shows[5]);
+				Assert.DoesNotContain("ViewPause", shows[6]);
+				Assert.True(Seconds(shows[6]) > 0);
+				Assert.Contains("ViewLevel(Clone)/labelChapterTitle: 第 1 章　初出江湖", shows[7]);
+				Assert.Contains("labelSerialNum: 1-1 争先恐后", shows[7]);
+				Assert.DoesNotContain("RaceUI", shows[7]);
 				Assert.DoesNotContain("exception", play.Errors);
 			}
 		}
@@ -244,6 +253,9 @@ namespace Tests
 				Assert.Contains("ViewResult(Clone)/labelCondition: 捡取 250 金币", shows[1]);
 				int coins = int.Parse(Line(shows[1], "ViewResult(Clone)/labelResult").Split(' ')[1]);
 				Assert.True(coins >= Count(shows[0]));
+				// won: the road's coins are enough for the level, and the next level opens
+				Assert.InRange(coins, 250, 1000);
+				Assert.Equal("0", play.Saved("LEVEL_LOCKED_5"));
 			}
 		}
 

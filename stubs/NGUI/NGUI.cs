@@ -157,8 +157,16 @@ public class UICamera : MonoBehaviour
 		foreach (Collider c in go.GetComponents<Collider>()) if (!c.enabled) return false;
 		return true;
 	}
+	/// <summary>Where a touch on go lands: on go's collider, or where go has none, on the nearest parent's.</summary>
+	static GameObject Hit(GameObject go)
+	{
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (t.GetComponents<Collider>().Length > 0) return t.gameObject;
+		return go;
+	}
 	public static bool Press(GameObject go, bool pressed)
 	{
+		if (go != null) go = Hit(go);
 		if (!CanTouch(go)) return false;
 		selectedObject = go;
 		go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
@@ -166,6 +174,7 @@ public class UICamera : MonoBehaviour
 	}
 	public static bool Click(GameObject go)
 	{
+		if (go != null) go = Hit(go);
 		if (!CanTouch(go)) return false;
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
@@ -240,12 +249,14 @@ public class UIToggle : MonoBehaviour
 		set
 		{
 			// as NGUI's UIToggle.Set: before Start the value is only the starting state; Start sends it to onChange
-			if (!mStarted) { mValue = value; startsActive = value; return; }
-			if (mValue == value) return;
+			if (mStarted && mValue == value) return;
 			mValue = value;
+			if (!mStarted) startsActive = value;
+			// one of a group is on at a time, from the start too
 			if (value && group != 0)
 				foreach (UIToggle t in FindObjectsOfType(typeof(UIToggle)).Cast<UIToggle>())
 					if (t != this && t.group == group) t.value = false;
+			if (!mStarted) return;
 			UIToggle previous = current;
 			current = this;
 			EventDelegate.Execute(onChange);
