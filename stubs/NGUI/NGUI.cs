@@ -160,13 +160,13 @@ public class UICamera : MonoBehaviour
 	/// <summary>Where a touch on go lands: on go's collider, or where go has none, on the nearest parent's.</summary>
 	static GameObject Hit(GameObject go)
 	{
-		for (Transform t = go.transform; t != null; t = t.parent)
+		for (Transform t = go == null ? null : go.transform; t != null; t = t.parent)
 			if (t.GetComponents<Collider>().Length > 0) return t.gameObject;
 		return go;
 	}
 	public static bool Press(GameObject go, bool pressed)
 	{
-		if (go != null) go = Hit(go);
+		go = Hit(go);
 		if (!CanTouch(go)) return false;
 		selectedObject = go;
 		go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
@@ -174,7 +174,7 @@ public class UICamera : MonoBehaviour
 	}
 	public static bool Click(GameObject go)
 	{
-		if (go != null) go = Hit(go);
+		go = Hit(go);
 		if (!CanTouch(go)) return false;
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
