@@ -204,14 +204,18 @@ namespace Tests
 					play.Save(new Dictionary<string, object> { { "user_id", hero } });
 					play.Environment["GAME_SERVER_URL"] = over.Url;
 					shows = Play.Shows(Run(play, ToBattle.Concat<object>(new object[] { "click btnReward", (Action)over.Stop,
-						"click btnTimeGift", "type 13800138000", "click btnConfirm", "show", "click btnBack", "click btnBack", "frames 10",
+						"click btnTimeGift", "type 13800138000", "click btnConfirm", "show", "click btnTimeGift", "show", "click btnClose", "click btnBack", "click btnBack", "frames 10",
 						"click btnOnline", "show", "click btnConfirm", "click btnOffline", "frames 20", "show" }).ToArray()));
 				}
 				Assert.Contains("view/labelTimePosition: 第1名", shows[1]);
 				Assert.DoesNotContain("DialogLoading", shows[1]);
 				Assert.DoesNotContain("DialogReward", shows[1]);
-				Assert.Contains("DialogAlert(Clone)/content: 网络异常", shows[2]);
-				Assert.Contains("ViewLevel(Clone)/labelChapterTitle", shows[3]);
+				// the number the server never took is not kept: it is asked for again
+				Assert.Contains("ItemToast(Clone)/label: 提交失败！", shows[1]);
+				Assert.Contains("DialogInput(Clone)/title: 请输入手机号码：", shows[2]);
+				Assert.DoesNotContain("DialogReward", shows[2]);
+				Assert.Contains("DialogAlert(Clone)/content: 网络异常", shows[3]);
+				Assert.Contains("ViewLevel(Clone)/labelChapterTitle", shows[4]);
 			}
 		}
 

@@ -107,6 +107,13 @@ public class BattleRewardController : AbstractController {
 
 	public void OnUpdateFailed() {
 		loadingController.Close();
+		rewardCurrent.phoneno = savedPhoneno;
+		ToastWidget.Toast(this.gameObject, "提交失败！");
+	}
+
+	private void OnGetGiftFailed() {
+		rewardCurrent.status = 0;
+		OnUpdateFailed();
 	}
 
 	private void OnPhonenoEdit(GameObject go) {
@@ -114,6 +121,7 @@ public class BattleRewardController : AbstractController {
 	}
 	
 	protected void GetGiftConfirm(GameObject button) {
+		savedPhoneno = rewardCurrent.phoneno;
 		rewardCurrent.status = 1;
 		
 		loadingController = ComponentConstant.CreateDialogLoading(null, null, this, "请稍后…", false);
@@ -121,7 +129,7 @@ public class BattleRewardController : AbstractController {
 		NetController.instance.RequestRewardUpdate(
 				rewardCurrent,
 				OnGetGifSuccess,
-				OnUpdateFailed
+				OnGetGiftFailed
 		);
 	}
 	
