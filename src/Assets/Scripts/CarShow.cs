@@ -187,7 +187,7 @@ public class CarShow : MonoBehaviour
             }
 
             Quaternion roationEarth = Quaternion.Euler(y, x, z);
-            Vector3 position = roationEarth * new Vector3(0.0f, 0.0f, -distance);
+            Vector3 position = roationEarth * new Vector3(0.0f, 0.0f, -distance) + lookCar.position;
 
             this.transform.rotation = roationEarth;
 
