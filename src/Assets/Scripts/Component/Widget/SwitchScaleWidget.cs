@@ -78,8 +78,8 @@ public class SwitchScaleWidget : AbstractWidget
     {
         if (posInit != null)
         {
+            posEnd = posEnd == posInit ? posStart : transform.localPosition;
             posStart = posInit;
-            posEnd = transform.localPosition;
             posOffset = posEnd.Value - posStart.Value;
             transform.localPosition = posStart.Value;
         }
