@@ -159,7 +159,7 @@ public abstract class AbstractWidget : MonoBehaviour
 	public virtual void ShowGuide(List<string> objNameList, int minDepth, int direction = 0, int? tipId = null, UIEventListener.VoidDelegate delGuide = null, Vector3[] offset = null)
 	{
 		int depthTop = minDepth;
-		foreach (UIWidget widget in GetComponentsInChildren<UIWidget>())
+		foreach (UIWidget widget in GetComponentsInChildren<UIWidget>(true))
 		{
 			if (null == objNameList || objNameList.Contains(widget.name))
 			{
