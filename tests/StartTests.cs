@@ -1,4 +1,5 @@
 // The start: PreloadScene to the main menu, saved data across a restart, and the back key on the main menu.
+using System;
 using System.Collections.Generic;
 using Xunit;
 
@@ -35,6 +36,20 @@ namespace Tests
 				string output = play.Run(null, "frames 30", "click background", "show");
 				Assert.Equal(first, play.Saved("first_launch_time"));
 				Assert.Contains("labelCountCoin: 4321", output);
+			}
+		}
+
+		[Fact]
+		public void GasRecoveredWhileAwayIsAddedOnceThoughEachScreensTitleBarCountsIt()
+		{
+			using (var play = new Play())
+			{
+				// away for two whole recovery periods (100 s each) and half a third
+				string left = (new TimeSpan(DateTime.Now.Ticks).TotalSeconds - 250).ToString();
+				play.Save(new Dictionary<string, object> { { "guide_finished_one", 1 }, { "guide_finished_simple", 1 },
+					{ "count_gas", "5" }, { "gas_recover_time", left } });
+				play.FromMainMenu("click btnOffline", "frames 30");
+				Assert.Equal("7", play.Saved("count_gas"));
 			}
 		}
 

@@ -181,6 +181,7 @@ public class TitleBarInfoWidget : AbstractWidget
 				int countGas = GameSettings.CountGas + (int)subSecond;
 				if (countGas < 20){
 					gasRecoverTime = 100 - (int)((elapsedTime - gasRecoverSecond) % 100);
+					GameSettings.GasRecoverTime = (gasRecoverSecond + (int)subSecond * 100).ToString();
 				}
 				else{
 					countGas = 20;
