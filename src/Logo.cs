@@ -18,7 +18,7 @@ public class Logo : MonoBehaviour {
 	}
 
 	IEnumerator LoadNextLevel () {
-		yield return new WaitForSeconds(5000);
+		yield return new WaitForSeconds(5000 / 1000f);
 		Application.LoadLevel("TestScene");
 	}
 }

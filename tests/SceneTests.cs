@@ -107,9 +107,9 @@ namespace Tests
 			try
 			{
 				host.Start("LogoScene");
-				host.Frames(30 * 4990);
+				host.Frames(30 * 4);
 				Assert.Equal("LogoScene", Engine.LoadedScene);
-				host.Frames(30 * 20);
+				host.Frames(30 * 2);
 				Assert.Equal("TestScene", Engine.LoadedScene);
 			}
 			finally { Engine.Reset(); }
