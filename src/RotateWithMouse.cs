@@ -85,7 +85,7 @@ public class RotateWithMouse : MonoBehaviour
         }
     }
 
-    private static float pressClipX = Screen.width;
+    private static float pressClipX = float.MaxValue;
     public static void SetClipRagionX(float x)
     {
         pressClipX = x;
