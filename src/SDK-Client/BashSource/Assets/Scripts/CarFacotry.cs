@@ -12,17 +12,17 @@ public class CarFacotry {
 	public static GameObject LoadCar(string name,string path)
 	{
 		GameObject prefab = null;
-		if(loadedCars.ContainsKey(name))
+		path = path + name;
+		if(loadedCars.ContainsKey(path))
 		{
-			prefab = loadedCars[name];
+			prefab = loadedCars[path];
 			if(prefab != null)
 			{
 				return prefab;
 			}
 		}
-		path = path + name;
 		prefab = Resources.Load(path) as GameObject;
-		loadedCars[name] = prefab;
+		loadedCars[path] = prefab;
 		if(prefab == null){
 			Debug.Log("LoadCar can not find:"+name);
 		}
@@ -42,7 +42,7 @@ public class CarFacotry {
 	public static GameObject CreateRaceCar(string name,Vector3 position,Quaternion rotation)
 	{
 		GameObject prefab = null;
-		prefab = LoadCar(name, PATH_VIEW);
+		prefab = LoadCar(name, PATH_RACE);
 		if(prefab != null)
 		{
 			return CreateCarImp(prefab, position, rotation,14);
