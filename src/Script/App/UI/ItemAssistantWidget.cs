@@ -113,12 +113,12 @@ public class ItemAssistantWidget : AbstractWidget {
 		if(countPrint > chatStr2Print.Length) {
 			CancelInvoke("PrintChatInvoke");
 		} else {
-			if(chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && chatStr2Print.Substring(countPrint + 1, 1).Equals("]")) {
+			if(chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && countPrint + 1 < chatStr2Print.Length && chatStr2Print.Substring(countPrint + 1, 1).Equals("]")) {
 				countPrint += 3;
-			} else if(chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && chatStr2Print.Substring(countPrint + 6, 1).Equals("]")) {
+			} else if(chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && countPrint + 6 < chatStr2Print.Length && chatStr2Print.Substring(countPrint + 6, 1).Equals("]")) {
 				countPrint += 8;
 			}
-			labelChat.text = chatStr2Print.Substring(0, countPrint);
+			labelChat.text = chatStr2Print.Substring(0, Math.Min(countPrint, chatStr2Print.Length));
 		}
 	}
 
