@@ -8,7 +8,7 @@ public class RaceUI_Num : AbstractWidget
 
     protected Transform cachedTransform;
 
-    private int currentValue;
+    private int currentValue = -1;
 
     protected int positions;
 
@@ -27,10 +27,12 @@ public class RaceUI_Num : AbstractWidget
             num = maxValue;
         }
 
-        if (currentValue == num)
+        if (currentValue == num && objCached.activeSelf)
         {
             return;
         }
+
+        currentValue = num;
 
         if (!objCached.activeSelf)
         {
