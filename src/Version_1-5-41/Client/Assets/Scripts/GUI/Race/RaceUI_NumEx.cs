@@ -118,6 +118,12 @@ public class RaceUI_NumEx : RaceUI_Num
     /// <param name="num"></param>
     public void ShowFactor(int num)
     {
+        if (animationType == ANIMATION_ADDSCORE)
+        {
+            //动画播放中不要干预
+            return;
+        }
+
         if (currentFactor == num)
         {
              return;
