@@ -32,7 +32,7 @@ public class ScrollingController : UICenterOnChild
 		Transform trans = transform;
 		this.GetTransforms(trans);
 		
-		firstChild = this.mChildren[0];
+		firstChild = mCount > 0 ? this.mChildren[0] : null;
 	}
 	
   /// <summary>
@@ -99,6 +99,9 @@ public class ScrollingController : UICenterOnChild
 
   void Update ()
 	{
+		if (firstChild == null) {
+			return;
+		}
 		float posY = Mathf.RoundToInt(-(this.parentTrans.localPosition.y - orgParentPosition.y));
 		float firstItemY = firstChild.localPosition.y;
 		if ((firstItemY - mItemHeight) >= posY) {
