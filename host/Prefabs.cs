@@ -25,7 +25,7 @@ namespace Host
 			});
 			// The about screen's copyright line is grey until its hidden hint shows.
 			Contents<AboutView>(view => view.labelCopyright.color = Color.gray);
-			// The level screen (issue 4). Its page arrows bob, each through a tween on a child.
+			// The level screen. Its page arrows bob, each through a tween on a child.
 			Contents<LevelView>(view =>
 			{
 				// the page grid scrolls inside viewScroll (ItemChapterWidget reads viewScroll as its parent)
