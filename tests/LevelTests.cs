@@ -62,8 +62,7 @@ namespace Tests
 			using (var play = new Play())
 			{
 				play.Save(Saves(("count_diamond", "100")));
-				string show = play.FromMainMenu("click btnOffline", "frames 30", "click imgNext", "frames 30", "show", "click btnGet", "frames 20", "show");
-				string[] shows = Play.Shows(show);
+				string[] shows = Play.Shows(play.FromMainMenu("click btnOffline", "frames 30", "click imgNext", "frames 30", "show", "click btnGet", "frames 20", "show"));
 				Assert.Contains("ViewGift(Clone)/panItem/ItemGift(Clone)/labelItemName: 解锁第2章节", shows[0]);
 				Assert.Contains("DialogAlert(Clone)/content: 您已成功解锁[ffff00] 第 2 章　声名鹊起 [-]", shows[1]);
 				Assert.Contains("labelSerialNum: 2-1 极速漂移（新）", shows[1]);

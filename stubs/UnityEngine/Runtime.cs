@@ -84,8 +84,7 @@ namespace UnityEngine
 		{
 			if (isDown) { if (held.Add(k)) down.Add(k); }
 			else if (held.Remove(k)) up.Add(k);
-			float h = (held.Contains(KeyCode.RightArrow) ? 1f : 0f) - (held.Contains(KeyCode.LeftArrow) ? 1f : 0f);
-			axes["Horizontal"] = h;
+			axes["Horizontal"] = (held.Contains(KeyCode.RightArrow) ? 1f : 0f) - (held.Contains(KeyCode.LeftArrow) ? 1f : 0f);
 			axes["Vertical"] = (held.Contains(KeyCode.UpArrow) ? 1f : 0f) - (held.Contains(KeyCode.DownArrow) ? 1f : 0f);
 		}
 		public static void SetAxis(string name, float value) { axes[name] = value; }

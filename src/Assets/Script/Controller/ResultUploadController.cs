@@ -63,8 +63,7 @@ public class ResultUploadController : AbstractController
     public static ResultUploadController Create(ResultController parentController, LevelInfo levelInfo, ItemPlayerResultWidget hero)
     {
         GameObject obj = (GameObject)Instantiate(Resources.Load(Constant.RES_VIEW_RESULT_UPLOAD));
-        GameObject parent = parentController.gameObject;
-        obj.transform.parent = parent.transform;
+        obj.transform.parent = parentController.transform;
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
         obj.transform.localEulerAngles = Vector3.zero;
