@@ -99,10 +99,10 @@ namespace Host
 				paint.toggle = paint.gameObject.AddComponent<UIToggle>();
 				paint.gameObject.AddComponent<BoxCollider>();
 			});
-			// The race screen: the best-lap labels, and what its buttons send to it.
+			// The race screen: the lap-time labels (one a lap), and what its buttons send to it.
 			Contents<RaceUI_NGUI>(raceUI =>
 			{
-				raceUI.labelTimes = Items<UILabel>(raceUI.infoPanel.transform, "labelTime", 3);
+				raceUI.labelTimes = Items<UILabel>(raceUI.infoPanel.transform, "labelTime", RaceConst.MAX_CIRCLES);
 				// the lap counter starts at the first lap (NewLap counts on)
 				raceUI.labelLap.text = "1 /";
 				raceUI.btnPause.functionName = "PauseRace";

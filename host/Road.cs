@@ -49,7 +49,7 @@ public static class Road
 		WaypointPose(0, reverse, out Vector3 p0, out Quaternion q0);
 		GameObject sp = Child("SpawnPoints", c.transform, p0, q0);
 		var points = new List<Transform>();
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < RaceConst.MAX_PLAYERS; i++)
 		{
 			Vector3 back = q0 * new Vector3((i % 2 == 0 ? -3f : 3f), 0f, -8f - 8f * (i / 2));
 			points.Add(Child("Spawn" + i, sp.transform, p0 + back, q0).transform);

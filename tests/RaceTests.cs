@@ -23,7 +23,7 @@ namespace Tests
 			var values = new Dictionary<string, object> { { "guide_finished_one", 1 }, { "guide_finished_simple", 1 }, { "guide_finished_simple_level", 1 },
 				{ "CHAPTER_LOCKED_193", 0 } };
 			foreach (int level in new[] { 3, 4, 7, 13, 14 }) values["LEVEL_LOCKED_" + level] = 0;
-			for (int mode = 0; mode < 6; mode++) values["first_race_of_mode_" + mode] = 0;
+			for (int mode = 0; mode < ModeInfoData._ID_MAX; mode++) values["first_race_of_mode_" + mode] = 0;
 			foreach (var (key, value) in more) values[key] = value;
 			play.Save(values);
 			return play;
