@@ -254,7 +254,7 @@ namespace UnityEngine
 				int index = c.gameObject.components.IndexOf(c);
 				return copy.components[index];
 			}
-			if (original is ScriptableAsset) return original.ShallowCopy();
+			if (original is Material) return original.ShallowCopy();
 			return original;
 		}
 
@@ -536,7 +536,4 @@ namespace UnityEngine
 			PlayerPrefs.Flush();
 		}
 	}
-
-	/// <summary>Assets that Instantiate copies as values (materials and the like).</summary>
-	public abstract class ScriptableAsset : Object { }
 }

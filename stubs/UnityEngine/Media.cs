@@ -53,7 +53,7 @@ namespace UnityEngine
 	}
 	public class RenderTexture : Texture { }
 
-	public class Material : ScriptableAsset
+	public class Material : Object
 	{
 		readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public Shader shader;
