@@ -195,7 +195,7 @@ public class SoundController : MonoBehaviour
     {
         switch (layer)
         {
-            case 27:
+            case RaceConst.LAYER_Barricade:
                 PlaySoundOneShot(SoundType.AUDIO_CRASHROADBLOCK, 1, 0);
                 break;
             default:

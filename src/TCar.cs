@@ -125,10 +125,10 @@ public class TCar : WMCar_6
             blingTime += Time.deltaTime;
             if (blingTime > 0.3f)
             {
-                bool show = carLights[0].layer == 15 ? false : true;
+                bool show = carLights[0].layer == RaceConst.LAYER_CARLIGHT ? false : true;
                 for (int i = 0; i < lightCount; i++)
                 {
-                    carLights[i].layer = show ? 15 : 31;
+                    carLights[i].layer = show ? RaceConst.LAYER_CARLIGHT : RaceConst.LAYER_GHOST;
                 }
                 blingTime = 0f;
             }
@@ -164,13 +164,13 @@ public class TCar : WMCar_6
         hitParticle.transform.localPosition = viewPoint.localPosition;
         for (int i = 0; i < lightCount; i++)
         {
-            carLights[i].layer = 31;
+            carLights[i].layer = RaceConst.LAYER_GHOST;
         }
         if (eqStatusPlane != null)
         {
             eqStatusPlane.HideMySelf();
         }
-        bodyTransform.FindChild("Shadow").gameObject.layer = 31;
+        bodyTransform.FindChild("Shadow").gameObject.layer = RaceConst.LAYER_GHOST;
     }
 
     public override int StrikeByOther(WMCar other, Vector3 pos, Vector3 force)

@@ -36,9 +36,8 @@ public class BarricadeManager : MonoBehaviour
 				strikeTimes[i] -= deltaTime;
 				if (strikeTimes[i] < 0) {
 					Rigidbody rigid = barricades[i].rigidbody;
-					Vector3 zero = Vector3.zero;
-					barricades[i].rigidbody.velocity = zero;
-					rigid.angularVelocity = zero;
+					rigid.velocity = Vector3.zero;
+					rigid.angularVelocity = Vector3.zero;
 					barricades[i].gameObject.SetActive(false);
 				}
 			}

@@ -21,7 +21,7 @@ public class CheckPointManager : MonoBehaviour
 	{
 		checkpoints = GetCheckPoints();
 		if (RaceConst.IsNewGuideLevel) {
-			segmentTime = (RaceManager.levelConfig.timeLimitation - 27f) / (RaceManager.levelConfig.circles * checkpoints.Length);
+			segmentTime = (RaceManager.levelConfig.timeLimitation - RaceConst.NEWER_GUIDE_FIRST_SEG_TIME) / (RaceManager.levelConfig.circles * checkpoints.Length);
 		} else {
 			segmentTime = (float)RaceManager.levelConfig.timeLimitation / (RaceManager.levelConfig.circles * (checkpoints.Length + 1) + 1);
 		}
@@ -123,7 +123,7 @@ public class CheckPointManager : MonoBehaviour
 			return;
 		}
 		
-		leftTime 	= RaceConst.IsNewGuideLevel ? 27 : 2 * segmentTime;
+		leftTime 	= RaceConst.IsNewGuideLevel ? RaceConst.NEWER_GUIDE_FIRST_SEG_TIME : 2 * segmentTime;
 		savedLeftTime = -1;
 		current = 0;
 		EnableChechPoint(current, true);

@@ -81,7 +81,7 @@ public class CoinPointItem : ItemBase
 			float currentDistance = RaceManager.instance.racer.register.currentDistance;
 			float d = RaceManager.instance.Way.DiffDistance(currentDistance, distance);
 			// if the point is far away from the player, hide it 
-			if (d > VISIABLE_DISTANCE || d < -200.0f) {
+			if (d > VISIABLE_DISTANCE || d < -VISIABLE_DISTANCE) {
 				isVisible = false;
 				return;
 			}

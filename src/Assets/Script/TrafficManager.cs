@@ -103,7 +103,7 @@ public class TrafficManager : MonoBehaviour {
 		// Retarget the position
 		info.nextPosition.y += 5.0f;
 		RaycastHit hit;
-		if (Physics.Raycast(info.nextPosition, -Vector3.up, out hit, 100, 2048)) {
+		if (Physics.Raycast(info.nextPosition, -Vector3.up, out hit, 100, RaceConst.LAYER_ROAD_MASK)) {
 			info.nextPosition = hit.point;
 		} else {
 			Debug.Log(" =============== CreateTrafficCar ======hit a car=====");

@@ -43,7 +43,7 @@ public class WMCar : WMCar_6
 	protected GameObject prefabShield;
 	protected GameObject headBox;
 	
-	protected int[] visibleLayers = new int[] {14, 0, 0, 0};
+	protected int[] visibleLayers = new int[] {LAYER_ID_RACING_CAR, 0, 0, 0};
 	protected int currentVisibleLayer;
 	protected float coinTimeInterval;
 	
@@ -262,7 +262,7 @@ public class WMCar : WMCar_6
 		if(eqStandingPlane != null)
 		{
 			if(autoDrive)	
-				eqStandingPlane.UpdateStanding((int)register.standing);
+				eqStandingPlane.UpdateStanding(register.standing);
 			eqStandingPlane.UpdatePlanePosition(position);
 		}
 	}
@@ -809,11 +809,11 @@ public class WMCar : WMCar_6
 	{
 		if(random && !autoDrive)
 		{
-			return 1.5f;
+			return RaceConst.PROP_TIME_NITRO;
 		}
 		else
 		{
-		    return 3.0f + AssistantInfoModel.CurrentAssistantInfo.AdditionN2O;
+		    return RaceConst.PROP_TIME_NITRO_BUY + AssistantInfoModel.CurrentAssistantInfo.AdditionN2O;
 		}
 	}
 	
@@ -821,11 +821,11 @@ public class WMCar : WMCar_6
 	{
 		if(random && !autoDrive)
 		{
-		    return 3.5f;
+		    return RaceConst.PROP_TIME_SUPER;
 		}
 		else
 		{
-		    return 5.0f + AssistantInfoModel.CurrentAssistantInfo.AdditionDash;
+		    return RaceConst.PROP_TIME_SUPER_BUY + AssistantInfoModel.CurrentAssistantInfo.AdditionDash;
 		}
 	}
 	
@@ -833,11 +833,11 @@ public class WMCar : WMCar_6
 	{
 		if(random && !autoDrive)
 		{
-			return 6.0f;
+			return RaceConst.PROP_TIME_MAGNET;
 		}
 		else
 		{
-		    return 10.0f + AssistantInfoModel.CurrentAssistantInfo.AdditionMagnet;
+		    return RaceConst.PROP_TIME_MAGNET_BUY + AssistantInfoModel.CurrentAssistantInfo.AdditionMagnet;
 		}
 	}
 
@@ -845,7 +845,7 @@ public class WMCar : WMCar_6
 	{
 		if(random && !autoDrive)
 		{
-		   return 5.0f;
+		   return RaceConst.PROP_TIME_SHADOW;
 		}
 		else
 		{
@@ -857,9 +857,9 @@ public class WMCar : WMCar_6
 	
 	protected void SetupStockedProps()
 	{
-		stockNitro = new Prop_Nitro(this, GetPropTimeNitro(false), RaceConst.IsNewGuideLevel ?999:GameSettings.CountN2O, true);
-		stockSuper = new Prop_Super(this, GetPropTimeSuper(false), RaceConst.IsNewGuideLevel ?999:GameSettings.CountDash, true);
-		stockMagnet = new Prop_Magnet(this, GetPropTimeMagnent(false), RaceConst.IsNewGuideLevel ?999:GameSettings.CountMagnet , true);
+		stockNitro = new Prop_Nitro(this, GetPropTimeNitro(false), RaceConst.IsNewGuideLevel ?RaceConst.NEWER_GUIDE_PROP_COUNT:GameSettings.CountN2O, true);
+		stockSuper = new Prop_Super(this, GetPropTimeSuper(false), RaceConst.IsNewGuideLevel ?RaceConst.NEWER_GUIDE_PROP_COUNT:GameSettings.CountDash, true);
+		stockMagnet = new Prop_Magnet(this, GetPropTimeMagnent(false), RaceConst.IsNewGuideLevel ?RaceConst.NEWER_GUIDE_PROP_COUNT:GameSettings.CountMagnet , true);
 	}
 	
 	protected void UpdateStockedProps()
@@ -878,9 +878,9 @@ public class WMCar : WMCar_6
 		
 		if(RaceConst.IsNewGuideLevel)
 		{
-			stockNitro.Refresh(999);
-			stockMagnet.Refresh(999);
-			stockSuper.Refresh(999);
+			stockNitro.Refresh(RaceConst.NEWER_GUIDE_PROP_COUNT);
+			stockMagnet.Refresh(RaceConst.NEWER_GUIDE_PROP_COUNT);
+			stockSuper.Refresh(RaceConst.NEWER_GUIDE_PROP_COUNT);
 		}
 	}
 	

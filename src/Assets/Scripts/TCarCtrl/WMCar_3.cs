@@ -107,7 +107,7 @@ public class WMCar_3 : WMCar {
         inPropProcessing = true;
         if (type == RaceConst.PropItemType.NITRO)
         {
-            FixupARandomProperty(2);
+            FixupARandomProperty((int)RaceConst.RandomProperty.NITRO);
         }
         else
         {
@@ -130,7 +130,7 @@ public class WMCar_3 : WMCar {
 			{
                 GameObject go = collInfo.contacts[i].otherCollider.gameObject;
                 int layer = go.layer;
-                if (layer == 27)
+                if (layer == RaceConst.LAYER_Barricade)
                 {
                     go.rigidbody.drag = 1f;
                 }
@@ -162,7 +162,7 @@ public class WMCar_3 : WMCar {
     }
 
     public float DedectionRadius = 30f;
-    public LayerMask AIRacerDedectionLayer = 65536;
+    public LayerMask AIRacerDedectionLayer = RaceConst.LAYER_DETECT_MASK;
     private List<Transform> ThreatRivals = new List<Transform>();
 
     private Collider[] DedectedObjects;

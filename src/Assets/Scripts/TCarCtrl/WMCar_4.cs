@@ -71,7 +71,7 @@ public class WMCar_4 : WMCar {
     {
         base.Reset(rotation, position);
         EnableAutoDrive(false);
-		needResetTime = 7f;
+		needResetTime = RaceConst.NEEDRESET_STARTTIME;
         ResetShieldLevel();
         crashEmitter.SetActive(false);
         IsCrashFireOn = false;
@@ -106,7 +106,7 @@ public class WMCar_4 : WMCar {
         stopTime += Time.deltaTime;
         if (IsCrashFireOn)
         {
-            if (carSpeedKM < 60f || stopTime > 0.5f)
+            if (carSpeedKM < RaceConst.CRASH_SPEED_MIN || stopTime > 0.5f)
             {
                 IsCrashFireOn = false;
             }
@@ -141,11 +141,11 @@ public class WMCar_4 : WMCar {
 
     protected void UpdateDriftScoreFactor()
     {
-        if (currentDriftScore >= 100f)
+        if (currentDriftScore >= RaceConst.DRIFT_ACHIVEMENT_STEP2)
         {
             currentDriftScoreFactor = 3;
         }
-        else if (currentDriftScore >= 50f)
+        else if (currentDriftScore >= RaceConst.DRIFT_ACHIVEMENT_STEP1)
         {
             currentDriftScoreFactor = 2;
         }
@@ -173,7 +173,7 @@ public class WMCar_4 : WMCar {
         }
         else
         {
-            if (currentDriftScore >= 10f)
+            if (currentDriftScore >= RaceConst.DRIFT_ACHIVEMENT_MIN)
             {
                 if (driftStopReason == (int)RaceConst.VehicleDriftedStopReason.CONTROL)
                 {
@@ -235,29 +235,29 @@ public class WMCar_4 : WMCar {
                 Vector3 localPoint = carTransform.InverseTransformPoint(collInfo.contacts[i].point);
                 GameObject go = collInfo.contacts[i].otherCollider.gameObject;
                 int layer = go.layer;
-                if (layer == 21 || layer == 16 || layer == 14)
+                if (layer == RaceConst.LAYER_ROADSIDE || layer == RaceConst.LAYER_TRAFFICCAR || layer == RaceConst.LAYER_CAR)
                 {
                     if (driftState)
                     {
                         StopDrift(1f, (int)RaceConst.VehicleDriftedStopReason.OTHER);
                     }
                 }
-                if (layer != 11 && layer != 10)
+                if (layer != RaceConst.LAYER_ROAD && layer != RaceConst.LAYER_GROUND)
                 {
-					if (layer == 27)
+					if (layer == RaceConst.LAYER_Barricade)
 					{
                         BarricadeManager.instance.Strike(System.Convert.ToInt32(go.name));
 					}
-                    if (sound != null && layer != 21)
+                    if (sound != null && layer != RaceConst.LAYER_ROADSIDE)
                     {
                         float value = Mathf.Clamp01(collInfo.relativeVelocity.magnitude * 0.08f);
                         value *= Mathf.Clamp01(0.3f + Mathf.Abs(Vector3.Dot(collInfo.relativeVelocity.normalized, collInfo.contacts[0].normal)));
                         value = value * 0.5f + 0.5f;
                         sound.PlayCrash(layer, value);
                     }
-                    if (go.layer == 16 && isHeadStrike)
+                    if (go.layer == RaceConst.LAYER_TRAFFICCAR && isHeadStrike)
                     {
-                        if (carSpeedKM >= 100)
+                        if (carSpeedKM >= RaceConst.STRIKE_SPEED_MIN)
                         {
 							strikeCar = go.transform.parent.parent.GetComponent<TCar>();
                             if (strikeCar.enabled && Vector3.Dot(carTransform.forward, strikeCar.carTransform.forward) < 0f)
@@ -272,7 +272,7 @@ public class WMCar_4 : WMCar {
                             raceMgr.raceUI.ShowStatusText(i18n.GetString(240));
                         }
                     }
-                    if (relativeVelocity.z > 0f && carSpeedKM > 60f)
+                    if (relativeVelocity.z > 0f && carSpeedKM > RaceConst.CRASH_SPEED_MIN)
                     {
                         crashEmitter.transform.localPosition = (localPoint.x > 0f? rightPosition : leftPosition);
                         IsCrashFireOn = true;
@@ -363,7 +363,7 @@ public class WMCar_4 : WMCar {
 	public void EnableAutoDrive(bool enable)
 	{
 		autoDrive = enable;
-		topSpeed = (enable? 20f : register.vehicle.engineData.topSpeed);
+		topSpeed = (enable? RaceConst.AUTO_DRIVE_SPEED : register.vehicle.engineData.topSpeed);
 		if (enable) {
 			enabled = false;
 			carRigidbody.drag = 2f;
@@ -378,7 +378,7 @@ public class WMCar_4 : WMCar {
         {
             StopDrift(0f, 0);
         }
-        if (currentDriftScore >= 10f)
+        if (currentDriftScore >= RaceConst.DRIFT_ACHIVEMENT_MIN)
         {
             OnAddDriftScore(null, currentDriftScore * currentDriftScoreFactor);
         }
@@ -388,7 +388,7 @@ public class WMCar_4 : WMCar {
 
     protected override void OnBodyDead()
     {
-        raceMgr.Finished(2);
+        raceMgr.Finished(RaceConst.RACE_FINISHED_NOLIFE);
     }
 
 	public override void CheckFinish(int dir)
@@ -399,7 +399,7 @@ public class WMCar_4 : WMCar {
 		RaceRegister.LapStatus status = register.CheckFinished(dir);
 		if (status == RaceRegister.LapStatus.Finished)
 		{
-			raceMgr.Finished(0);
+			raceMgr.Finished(RaceConst.RACE_FINISHED_SUCCESS);
 		} else if(status == RaceRegister.LapStatus.NewLap) {
 			raceMgr.NewLap(register.currentLap);
 		}
@@ -415,7 +415,7 @@ public class WMCar_4 : WMCar {
 		{
 			resetTime = 0f;
 		}
-		if ((!isGrounded && Time.time > noCrashTime + 2f) || resetTime > 2f)
+		if ((!isGrounded && Time.time > noCrashTime + RaceConst.NOCRASH_TIME) || resetTime > 2f)
 		{
 			RecoverFromCrashed();
 			return true;
@@ -423,13 +423,13 @@ public class WMCar_4 : WMCar {
 		return false;
 	}
 	
-	protected float needResetTime = 7f;
+	protected float needResetTime = RaceConst.NEEDRESET_STARTTIME;
 	public override bool NeedReset()
 	{
 		if (needResetTime > 0f) {
 			needResetTime -= Time.deltaTime;
 		}
-		return (!paused && !autoDrive && (relativeVelocity.z < 0f || carSpeedKM < 20f) && needResetTime <= 0f);
+		return (!paused && !autoDrive && (relativeVelocity.z < 0f || carSpeedKM < RaceConst.NEEDRESET_SPEED) && needResetTime <= 0f);
 	}
 
     protected override void DamagedByStrike(WMCar other)
@@ -446,7 +446,7 @@ public class WMCar_4 : WMCar {
 
 	public override void RecoverFromCrashed()
 	{
-		needResetTime = 7f;
+		needResetTime = RaceConst.NEEDRESET_STARTTIME;
 		carRigidbody.isKinematic = true;
 		float distanceFromStart = register.currentDistance - way.GetWaypointDistance(backWpItem);
 		carTransform.position = backWpItem.t.position;
@@ -454,7 +454,7 @@ public class WMCar_4 : WMCar {
 		{
 			Vector3 origin = backWpItem.t.position + backWpItem.t.forward * distanceFromStart / (float)i + Vector3.up * 3f;
             RaycastHit raycastHit;
-            if (Physics.Raycast(origin, -Vector3.up, out raycastHit, 100f, 2048))
+            if (Physics.Raycast(origin, -Vector3.up, out raycastHit, 100f, RaceConst.LAYER_ROAD_MASK))
             {
                 carTransform.position = raycastHit.point;
                 break;
@@ -490,7 +490,7 @@ public class WMCar_4 : WMCar {
     static int flashCount = 0;
 	protected void Flash()
 	{
-		int layer = ((flashCount % 2 == 1)? 14 : 31);
+		int layer = ((flashCount % 2 == 1)? RaceConst.LAYER_CAR : RaceConst.LAYER_GHOST);
 		if (renders == null) {
 			renders = carObject.GetComponentsInChildren<MeshRenderer>();
 		}
@@ -518,7 +518,7 @@ public class WMCar_4 : WMCar {
 		carHandBrake = (carBrake = false);
 		if (!driftState)
 		{
-			if (userInput.CarDrift && carSpeedKM > 50f && driftRestartTimeCounter > this.driftRestartTime)
+			if (userInput.CarDrift && carSpeedKM > RaceConst.DRIFT_ENABLE_SPEED && driftRestartTimeCounter > this.driftRestartTime)
 			{
 				StartDrift();
 			}
@@ -551,7 +551,7 @@ public class WMCar_4 : WMCar {
 
 	protected override void ShowSuperBoost (bool enable)
 	{
-		raceMgr.raceUI.ShowSuperProp((RaceConst.RandomProperty)(enable? 3 : -1));
+		raceMgr.raceUI.ShowSuperProp(enable? RaceConst.RandomProperty.POWER : RaceConst.RandomProperty.NONE);
 	}
 	
 	protected override void ShowSuperMagnet (bool enable)
@@ -559,12 +559,12 @@ public class WMCar_4 : WMCar {
 		if (superPowerBoost) {
 			return;
 		}
-		raceMgr.raceUI.ShowSuperProp((RaceConst.RandomProperty)(enable? 0 : -1));
+		raceMgr.raceUI.ShowSuperProp(enable? RaceConst.RandomProperty.MANGENT : RaceConst.RandomProperty.NONE);
 	}
 	
 	protected override void ShowSuperNitro (bool enable)
 	{
-		raceMgr.raceUI.ShowSuperProp((RaceConst.RandomProperty)(enable? 2 : -1));
+		raceMgr.raceUI.ShowSuperProp(enable? RaceConst.RandomProperty.NITRO : RaceConst.RandomProperty.NONE);
 	}
 
 	float n2oStartDistance;

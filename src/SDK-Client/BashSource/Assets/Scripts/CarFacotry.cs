@@ -41,11 +41,10 @@ public class CarFacotry {
 	
 	public static GameObject CreateRaceCar(string name,Vector3 position,Quaternion rotation)
 	{
-		GameObject prefab = null;
-		prefab = LoadCar(name, PATH_RACE);
+		GameObject prefab = LoadCar(name, PATH_RACE);
 		if(prefab != null)
 		{
-			return CreateCarImp(prefab, position, rotation,14);
+			return CreateCarImp(prefab, position, rotation,RaceConst.LAYER_CAR);
 		}
 		return null;
 	}
@@ -60,7 +59,7 @@ public class CarFacotry {
 		GameObject prefab = LoadCar(name, PATH_TRAFFIC);
 		if(prefab != null)
 		{
-			return CreateCarImp(prefab, position, rotation,16);
+			return CreateCarImp(prefab, position, rotation,RaceConst.LAYER_TRAFFICCAR);
 		}
 		return null;
 	}

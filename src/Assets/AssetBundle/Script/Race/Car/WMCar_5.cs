@@ -29,7 +29,7 @@ public class WMCar_5 : WMCar_2 {
 
 		if( !enabled ) {
 			enabled = true;
-			carCollider.layer = 14;
+			carCollider.layer = RaceConst.LAYER_CAR;
 		}
 	}
 
@@ -167,14 +167,14 @@ public class WMCar_5 : WMCar_2 {
 		relativeCameraRight.y = 0;
 		
 		Vector3 otherLocalPos = other.carTransform.InverseTransformPoint(carTransform.position) ;
-		Vector3 flyAwayRatio = other.crashPower != 3?RaceConst.Strike_Speed_Ratio_Power3:RaceConst.Strike_Speed_Ratio_Power4;
+		Vector3 flyAwayRatio = other.crashPower != RaceConst.CRASH_POWER_LEVEL4?RaceConst.Strike_Speed_Ratio_Power3:RaceConst.Strike_Speed_Ratio_Power4;
 		carRigidbody.velocity = (Vector3.up * (flyAwayRatio.y) 
 		                         + relativeCameraRight * other.carSpeedKM * (flyAwayRatio.z) 
 		                         + raceMgr.carCamera.myTransform.right * flyAwayRatio.x * (otherLocalPos.x>0?1:-1));
 
 		carRigidbody.angularVelocity = new Vector3( -10, 10, -10 );
 	
-		carCollider.layer = 4;
+		carCollider.layer = RaceConst.LAYER_NOCOLLIDER;
 	}
 	#endregion
 }

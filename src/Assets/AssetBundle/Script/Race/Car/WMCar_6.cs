@@ -92,7 +92,7 @@ public class WMCar_6 : WMCar_5 {
 		} else {
 			resetTime = 0;
 		}
-		if(!isGrounded && Time.time > noCrashTime + 2.0f || resetTime > 2)
+		if(!isGrounded && Time.time > noCrashTime + RaceConst.NOCRASH_TIME || resetTime > 2)
 		{
 			RecoverFromCrashed();
 
@@ -177,10 +177,10 @@ public class WMCar_EngineData {
 }
 
 public class WMCar_Helper {
-	public static float Convert_Meters_Per_Second_To_Miles_Per_Hour(float v) {
+	public static float Convert_Meters_Per_Second_To_Kilometers_Per_Hour(float v) {
 		return v * 3.6f;
 	}
-	public static float Convert_Miles_Per_Hour_To_Meters_Per_Second( float v) {
+	public static float Convert_Kilometers_Per_Hour_To_Meters_Per_Second( float v) {
 		return v / 3.6f;
 	}
 }

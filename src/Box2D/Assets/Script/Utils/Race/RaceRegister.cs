@@ -18,7 +18,7 @@ public class RaceRegister
 	public float passDistance;			//当前圈走过的距离
 	public float leftDistance;			//距离头名的距离
 	public int standing;				//名次
-	public float[] timeRecords = new float[3];
+	public float[] timeRecords = new float[RaceConst.MAX_CIRCLES];
 	public int coins;					//收集的金币
 	public float totalTime;				//总时间
 	public int nitroFireCount;

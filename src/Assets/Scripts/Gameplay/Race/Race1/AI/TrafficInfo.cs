@@ -52,7 +52,7 @@ public class TrafficInfo {
         leftTime = refreshTime * (1f+Random.value)*0.5f;
         this.reverseCar = reverseCar;
 
-        agressiveFactorMin = RaceManager.levelConfig.IsMountainRoad()?0.4f:0.2f;
+        agressiveFactorMin = RaceManager.levelConfig.IsMountainRoad()?RaceConst.TRAFFIC_AGRESSIVE_FACTOR_MOUTAIN_ROAD:RaceConst.TRAFFIC_AGRESSIVE_FACTOR_NORMAL_ROAD;
         agressiveFactorMax = RaceManager.levelConfig.IsWideRoad()?0.8f:1f;
     }
 
@@ -83,7 +83,7 @@ public class TrafficInfo {
             agressiveFactor = agressiveFactorMax;
     }
 
-    private float AggressiveFactor{get{ return moreAgressive? 0.1f: agressiveFactor;}}
+    private float AggressiveFactor{get{ return moreAgressive? RaceConst.TRAFFIC_AGRESSIVE_FACTOR_MOST: agressiveFactor;}}
 
     public void EnableMoreAgressive(bool enable)
     {
