@@ -123,18 +123,18 @@ public class RaceUI_NGUI : RaceUIBase
 
     private RaceUI_ButtonX[] buttons;
 
-    private string[] formatedRecords = new string[3];
+    private string[] formatedRecords = new string[RaceConst.MAX_CIRCLES];
 
     private float showWrongWay;
 
     [HideInInspector]
     public RaceUI_Mode raceModeUI;
 
-    private int num1;
+    private int speedHundreds;
 
-    private int num2;
+    private int speedTens;
 
-    private int num3;
+    private int speedOnes;
 
     private bool isRecording;
 
@@ -204,10 +204,10 @@ public class RaceUI_NGUI : RaceUIBase
         labelLap.text = "1 /";
         labelTimes[0].color = Color.yellow;
         labelTimes[0].text = "1  00:00.00";
-        num1 = (num2 = (num3 = 0));
+        speedHundreds = (speedTens = (speedOnes = 0));
         spriteSpeedNum3.spriteName = (spriteSpeedNum2.spriteName = (spriteSpeedNum1.spriteName = RaceConst.spriteNums[0]));
         spriteCountDown.Hide();
-        for (int i = 1; i < 3; i++)
+        for (int i = 1; i < RaceConst.MAX_CIRCLES; i++)
         {
             labelTimes[i].cachedGameObject.SetActive(false);
         }
@@ -241,27 +241,27 @@ public class RaceUI_NGUI : RaceUIBase
     private void ShowSpeedNum(int speed)
     {
         int num = (int)watchCar.carSpeedKM;
-        int num2 = num / 100;
+        int digit = num / 100;
 
-        if (num2 != num1)
+        if (digit != speedHundreds)
         {
-            num1 = num2;
-            spriteSpeedNum1.spriteName = RaceConst.spriteNums[num1];
+            speedHundreds = digit;
+            spriteSpeedNum1.spriteName = RaceConst.spriteNums[speedHundreds];
         }
 
         num %= 100;
-        num2 = num / 10;
-        if (num2 != this.num2)
+        digit = num / 10;
+        if (digit != this.speedTens)
         {
-            this.num2 = num2;
+            this.speedTens = digit;
             spriteSpeedNum2.spriteName = RaceConst.spriteNums[num / 10];
         }
 
-        num2 = num % 10;
-        if (num2 != num3)
+        digit = num % 10;
+        if (digit != speedOnes)
         {
-            num3 = num2;
-            spriteSpeedNum3.spriteName = RaceConst.spriteNums[num3];
+            speedOnes = digit;
+            spriteSpeedNum3.spriteName = RaceConst.spriteNums[speedOnes];
         }
     }
 
@@ -275,12 +275,12 @@ public class RaceUI_NGUI : RaceUIBase
     {
         if (inputMode == RaceUIBase.InputMode.ScreenMode)
         {
-            Touch[] array = Input.touches;
-            for (int i = 0; i < array.Length; i++)
+            Touch[] touches = Input.touches;
+            for (int i = 0; i < touches.Length; i++)
             {
-                int fingerId = array[i].fingerId;
-                btnTurnLeft.TestTouch(fingerId, array[i].phase, array[i].position);
-                btnTurnRight.TestTouch(fingerId, array[i].phase, array[i].position);
+                int fingerId = touches[i].fingerId;
+                btnTurnLeft.TestTouch(fingerId, touches[i].phase, touches[i].position);
+                btnTurnRight.TestTouch(fingerId, touches[i].phase, touches[i].position);
             }
         }
 
@@ -304,9 +304,9 @@ public class RaceUI_NGUI : RaceUIBase
 
         ShowSpeedNum((int)watchCar.carSpeedKM);
         RaceRegister register = watchCar.register;
-        int num = register.currentLap;
-        formatedRecords[num] = RaceUIBase.FormatSeconds(num + 1, (int)(register.timeRecords[num] * 100f));
-        labelTimes[num].text = formatedRecords[num];
+        int lap = register.currentLap;
+        formatedRecords[lap] = RaceUIBase.FormatSeconds(lap + 1, (int)(register.timeRecords[lap] * 100f));
+        labelTimes[lap].text = formatedRecords[lap];
         raceModeUI.Update(deltaTime);
         if (watchCar.NeedReset())
         {
@@ -471,7 +471,7 @@ public class RaceUI_NGUI : RaceUIBase
 
     private void TurnLeftPressedImp(RaceUI_ButtonX btn)
     {
-        if (lastPressKey != 2)
+        if (lastPressKey != PRESSKEY_RIGHT)
         {
             carSteer = btn.presstime * 3f;
             carSteer *= -carSteer;
@@ -484,13 +484,13 @@ public class RaceUI_NGUI : RaceUIBase
         if (press)
         {
             spriteTurnLeft.color = pressColor;
-            lastPressKey = 1;
+            lastPressKey = PRESSKEY_LEFT;
             btn.target.localScale = pressed;
             return;
         }
 
         spriteTurnLeft.color = Color.white;
-        lastPressKey = 0;
+        lastPressKey = PRESSKEY_NONE;
         carDrift = false;
         btnTurnRight.ResetPressTime();
         btn.target.localScale = hover;
@@ -498,7 +498,7 @@ public class RaceUI_NGUI : RaceUIBase
 
     private void TurnRightPressedImp(RaceUI_ButtonX btn)
     {
-        if (lastPressKey != 1)
+        if (lastPressKey != PRESSKEY_LEFT)
         {
             carSteer = btn.presstime * 3f;
             carSteer *= carSteer;
@@ -511,13 +511,13 @@ public class RaceUI_NGUI : RaceUIBase
         if (press)
         {
             spriteTurnRight.color = pressColor;
-            lastPressKey = 2;
+            lastPressKey = PRESSKEY_RIGHT;
             btn.target.localScale = pressed;
             return;
         }
 
         spriteTurnRight.color = Color.white;
-        lastPressKey = 0;
+        lastPressKey = PRESSKEY_NONE;
         carDrift = false;
         btnTurnLeft.ResetPressTime();
         btn.target.localScale = hover;
@@ -536,15 +536,15 @@ public class RaceUI_NGUI : RaceUIBase
 
             if (tutorial == null)
             {
-                GameObject gameObject = ShowPanel(Resources.Load("Prefab/Race/_RaceTutorial") as GameObject);
-                tutorial = gameObject.AddComponent<NewerTutorial>();
+                GameObject tutorialPanel = ShowPanel(Resources.Load("Prefab/Race/_RaceTutorial") as GameObject);
+                tutorial = tutorialPanel.AddComponent<NewerTutorial>();
                 tutorial.ShowHelp(this);
             }
         }
         else if (GameSettings.GetFirstRaceOfMode(RaceManager.levelConfig.mode) && tutorial == null)
         {
-            GameObject gameObject2 = ShowPanel(Resources.Load("Prefab/Race/_RaceTutorial") as GameObject);
-            tutorial = gameObject2.AddComponent<First_Tutorial>();
+            GameObject tutorialPanel = ShowPanel(Resources.Load("Prefab/Race/_RaceTutorial") as GameObject);
+            tutorial = tutorialPanel.AddComponent<First_Tutorial>();
             tutorial.ShowHelp(this);
         }
     }

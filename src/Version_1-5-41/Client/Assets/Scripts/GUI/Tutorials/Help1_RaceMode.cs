@@ -21,7 +21,7 @@ public class Help1_RaceMode : HelpStepBase
 
     public override void Show()
     {
-        tutorial.EnableScreenCollider(true, 0f);
+        tutorial.EnableScreenCollider(true, ALPHA_NOMASK);
         base.Show();
     }
 

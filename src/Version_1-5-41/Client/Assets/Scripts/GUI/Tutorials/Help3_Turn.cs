@@ -35,7 +35,7 @@ public class Help3_Turn : HelpStepBase
         tutorial.ShowControl_Turn(true);
         tutorial.ShowSelector_Turn(true, OnButtonClicked);
         tutorial.EnableScreenClick = false;
-        tutorial.EnableScreenCollider(true, 0.5f);
+        tutorial.EnableScreenCollider(true, ALPHA_MASK);
         tutorial.HiliControl_Turn(true);
     }
 

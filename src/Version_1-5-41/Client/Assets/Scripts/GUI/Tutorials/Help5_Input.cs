@@ -16,7 +16,7 @@ public class Help5_Input : HelpStepBase
     public override void Show()
     {
         base.Show();
-        tutorial.EnableScreenCollider(true, 0.5f);
+        tutorial.EnableScreenCollider(true, ALPHA_MASK);
         tutorial.ShowSelector_Input(tutorial.OnScreenClicked);
         tutorial.ShowControl_SwitchInput(true);
         tutorial.HiliControl_SwitchInput(true);

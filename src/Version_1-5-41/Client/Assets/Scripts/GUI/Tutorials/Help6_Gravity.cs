@@ -54,7 +54,7 @@ public class Help6_Gravity : HelpStepBase
 
     public override void Show()
     {
-        tutorial.EnableScreenCollider(false, 0);
+        tutorial.EnableScreenCollider(false, ALPHA_NOMASK);
         tutorial.HideAssistant();
         tutorial.Show(true);
         tutorial.ShowTip(i18n.GetString(685));
