@@ -15,8 +15,7 @@ public class GameSettings {
 
 	public static void CheckGravitySensor() {
 		if (!GravitySensorEnable) {
-			Vector3 vector = new Vector3(0, 0, 0);
-			if (!vector.Equals(Input.acceleration)) {
+			if (!Vector3.zero.Equals(Input.acceleration)) {
 				GravitySensorEnable = true;
 			}
 		}
@@ -289,8 +288,7 @@ public class GameSettings {
 	/// </summary>
 	/// <returns>The reward2 get.</returns>
 	public static List<EntityReward> BattleReward2Get() {
-		List<EntityReward> rewardList = GetBattleRewardList();
-		return rewardList;
+		return GetBattleRewardList();
 	}
 
 	/// <summary>
@@ -649,7 +647,7 @@ public class GameSettings {
 	}
 	public static bool SubCountGas(int count) {
 		if (int.Parse(countGas) >= count) {
-			if (int.Parse(countGas) >= 20) {
+			if (int.Parse(countGas) >= GameData.VAL_COUNT_GAS_MAX) {
 				GasRecoverTime = (new TimeSpan(System.DateTime.Now.Ticks)).TotalSeconds.ToString();
 			}
 			CountGas = int.Parse(countGas) - count;
@@ -1342,8 +1340,7 @@ public class GameSettings {
 	}
 
 	public static bool GetFirstRaceOfMode(int mode) {
-		bool first = PlayerPrefs.GetInt(Constant.GetKeyFirstRaceOfMode(mode), (int)BooleanEnum.TRUE) == (int)BooleanEnum.TRUE;
-		return first;
+		return PlayerPrefs.GetInt(Constant.GetKeyFirstRaceOfMode(mode), (int)BooleanEnum.TRUE) == (int)BooleanEnum.TRUE;
 	}
 	public static void SetFirstRaceOfMode(int mode, bool yes) {
 		PlayerPrefs.SetInt(Constant.GetKeyFirstRaceOfMode(mode), yes ? (int)BooleanEnum.TRUE : 0);

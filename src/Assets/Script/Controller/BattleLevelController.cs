@@ -40,7 +40,7 @@ public class BattleLevelController : AbstractController
 	}
 
 	protected void EnterBattleInvoke() {
-		CarView.entry = 4;
+		CarView.entry = (int)CarView.EntryEnum.battle;
 		SceneConstant.ReplaceScene(this, 11, 20);
 	}
 	

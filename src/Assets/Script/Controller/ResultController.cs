@@ -60,7 +60,7 @@ public class ResultController : AbstractController
 
     private void Upgrade(GameObject button)
     {
-        CarView.entry = 3;
+        CarView.entry = (int)CarView.EntryEnum.resultFail;
 
         int branch = 0;
         if (LevelInfoModel.GetSelected().IsBattleLevel)

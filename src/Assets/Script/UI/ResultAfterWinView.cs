@@ -76,7 +76,7 @@ public class ResultAfterWinView : AbstractView
 
             if (elapsed < DURATION_COIN)
             {
-                labelCoin.text = Mathf.RoundToInt(Easing.Linear(elapsed, (float)coinStart, (float)coinOffset, (float)DURATION_COIN)).ToString();
+                labelCoin.text = Mathf.RoundToInt(Easing.Linear(elapsed, (float)coinStart, (float)coinOffset, DURATION_COIN)).ToString();
             }
             else
             {

@@ -44,7 +44,7 @@ public class AfterLoseController : AbstractController {
         }
 
         private void BuyItem02(GameObject button) {
-                CarInfo carInfo = CarInfoModel.GetCarInfo(11);
+                CarInfo carInfo = CarInfoModel.GetCarInfo(GameData.VAL_COMMEND_CAR_AFTER_LOSE);
                 Payment.Log(TAG, "BuyItem02");
                 BuyInfoModel.Buy(carInfo.BuyId, i18n.GetString(carInfo.NameId), parentController, BuyItem02Success, null);
         }
@@ -53,7 +53,7 @@ public class AfterLoseController : AbstractController {
                 Payment.Log(TAG, "BuyItem02Success:" + msg);
                 UMengConstant.OnEvent("Exchange", string.Format("Fail_Style2_{0}", Utils.FormatDoubleDigit(LevelInfoModel.GetSelected().Id)));
                 ToastWidget.Toast(gameObject, msg);
-                carIdBuyed = 11;
+                carIdBuyed = GameData.VAL_COMMEND_CAR_AFTER_LOSE;
                 afterLoseView.BuyedItem02();
         }
 
@@ -62,7 +62,7 @@ public class AfterLoseController : AbstractController {
         }
 
         private void BuyItem03(GameObject button) {
-                ShopInfo shopInfo = ShopInfoModel.GetShopInfo(16);
+                ShopInfo shopInfo = ShopInfoModel.GetShopInfo(GameData.VAL_SHOP_INFO_AFTER_LOSE);
                 Payment.Log(TAG, "BuyItem03");
                 BuyInfoModel.Buy(shopInfo.BuyInfo, i18n.GetString(shopInfo.NameId), parentController, BuyItem03Success, null);
         }
@@ -95,7 +95,7 @@ public class AfterLoseController : AbstractController {
                 obj.transform.localEulerAngles = parent.transform.localEulerAngles;
                 AbstractController controller = obj.GetComponent<AfterLoseController>();
                 root.GetComponent<ResultController>().PushView(controller);
-                obj.GetComponent<AfterLoseController>().Init((ResultController) root.GetComponent<ResultController>(), itemHero);
+                obj.GetComponent<AfterLoseController>().Init(root.GetComponent<ResultController>(), itemHero);
                 return controller;
         }
 

@@ -34,14 +34,14 @@ public class AfterLoseView : AbstractView {
                         btnItem01.Init(delBuyedItem01, i18n.GetString(369), i18n.GetString(370), i18n.GetString(371));
                 }
 
-                CarInfo carIncubusInfo = CarInfoModel.GetCarInfo(11);
+                CarInfo carIncubusInfo = CarInfoModel.GetCarInfo(GameData.VAL_COMMEND_CAR_AFTER_LOSE);
                 if (carIncubusInfo.Locked) {
                         btnItem02.Init(delBuyItem02, i18n.GetString(372), i18n.GetString(373), (int) BuyInfoModel.GetInfo(carIncubusInfo.BuyId).Currency);
                 } else {
                         btnItem02.Init(delBuyedItem02, i18n.GetString(372), i18n.GetString(373), i18n.GetString(374));
                 }
 
-                ShopInfo shoinfo = ShopInfoModel.GetShopInfo(16);
+                ShopInfo shoinfo = ShopInfoModel.GetShopInfo(GameData.VAL_SHOP_INFO_AFTER_LOSE);
                 btnItem03.Init(delBuyItem03, i18n.GetString(375), i18n.GetString(376), (int) shoinfo.BuyInfo.Currency);
                 LevelInfo levelInfo = itemHero.LevelInfo;
                 string tip = string.Empty;

@@ -115,7 +115,7 @@ public class CarController : AbstractController
 		{
 			UMengConstant.CheckFirstTryViewFromGarage();
 			
-			CarView.entry = 2;
+			CarView.entry = (int)CarView.EntryEnum.test;
 			SceneConstant.ReplaceScene(this, 0, 20);
 		}
 	}
@@ -196,10 +196,10 @@ public class CarController : AbstractController
 	private bool CheckPerformance()
 	{
 		LevelInfo levelInfo = LevelInfoModel.GetSelected();
-		if(5 == levelInfo.ModeInfo.Id)
+		if(ModeInfoData.MODE_DRIFT == levelInfo.ModeInfo.Id)
 		{
 			CarInfo carInfo = CarInfoModel.GetSelected();
-			if(carInfo.Control >= 70)
+			if(carInfo.Control >= GameData.VAL_MIN_CONTROL)
 			{
 				return true;
 			}else
@@ -225,10 +225,10 @@ public class CarController : AbstractController
 				}
 				return false;
 			}
-		}else if(2 == levelInfo.ModeInfo.Id)
+		}else if(ModeInfoData.MODE_IMPACT == levelInfo.ModeInfo.Id)
 		{
 			CarInfo carInfo = CarInfoModel.GetSelected();
-			if(carInfo.Crash >= 2)
+			if(carInfo.Crash >= GameData.VAL_MIN_CRASH)
 			{
 				return true;
 			}else

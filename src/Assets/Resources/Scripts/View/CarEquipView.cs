@@ -40,7 +40,7 @@ public class CarEquipView : AbstractView
 		btnUpgrade.SetDelegate(delUpgrade);
 		btnStart.SetDelegate(delStart);
 		
-		int[] discountInfo = ShopInfoModel.GetDiscount(ShopInfoModel.GetShopInfo(16));
+		int[] discountInfo = ShopInfoModel.GetDiscount(ShopInfoModel.GetShopInfo(GameData.VAL_SHOP_INFO_ITEM_PACK));
 		if(discountInfo[0] >= 10)
 		{
 			Destroy(imgDiscount.gameObject);

@@ -12,7 +12,7 @@ public class ItemHelpWidget : AbstractWidget
     {
 		UMengConstant.CheckFirstHelpView();
 
-		for (int i = 0; i < 13; i++)
+		for (int i = 0; i < HelpInfoData._ID_MAX; i++)
 		{
 			ItemQAWidget.Create(itemGrid, i);
 		}

@@ -75,15 +75,15 @@ public class LevelInfo
         this.trafficId = trafficId;
         if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_NONE.ToString()))
         {
-            this.coinQuantity = 1;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_NONE;
         }
         else if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_FEW.ToString()))
         {
-            this.coinQuantity = 2;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_FEW;
         }
         else if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_MUCH.ToString()))
         {
-            this.coinQuantity = 3;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_MUCH;
         }
         else
         {

@@ -166,25 +166,25 @@ public class TitleBarInfoWidget : AbstractWidget
 	private void InitGasRecoverTime(){
 		double elapsedTime = new System.TimeSpan(System.DateTime.Now.Ticks).TotalSeconds;
 	
-		if (GameSettings.CountGas < 20){
+		if (GameSettings.CountGas < GameData.VAL_COUNT_GAS_MAX){
 			//recover gas after quit
 			double gasRecoverSecond = System.Convert.ToDouble(GameSettings.GasRecoverTime);
 		
-			double subSecond = (elapsedTime - gasRecoverSecond)/100;
+			double subSecond = (elapsedTime - gasRecoverSecond)/GameData.VAL_TIME_GAS_RECOVER;
 			
-			if (subSecond > 20){
-				GameSettings.CountGas = 20;
+			if (subSecond > GameData.VAL_COUNT_GAS_MAX){
+				GameSettings.CountGas = GameData.VAL_COUNT_GAS_MAX;
 				GameSettings.GasRecoverTime = elapsedTime.ToString();
 				
 			}
 			else{
 				int countGas = GameSettings.CountGas + (int)subSecond;
-				if (countGas < 20){
-					gasRecoverTime = 100 - (int)((elapsedTime - gasRecoverSecond) % 100);
-					GameSettings.GasRecoverTime = (gasRecoverSecond + (int)subSecond * 100).ToString();
+				if (countGas < GameData.VAL_COUNT_GAS_MAX){
+					gasRecoverTime = GameData.VAL_TIME_GAS_RECOVER - (int)((elapsedTime - gasRecoverSecond) % GameData.VAL_TIME_GAS_RECOVER);
+					GameSettings.GasRecoverTime = (gasRecoverSecond + (int)subSecond * GameData.VAL_TIME_GAS_RECOVER).ToString();
 				}
 				else{
-					countGas = 20;
+					countGas = GameData.VAL_COUNT_GAS_MAX;
 					GameSettings.GasRecoverTime = elapsedTime.ToString();
 				}
 				
@@ -205,7 +205,7 @@ public class TitleBarInfoWidget : AbstractWidget
 	/// Recover gas
 	/// </summary>
 	protected void RecoverGas(){
-		if (GameSettings.CountGas >= 20){
+		if (GameSettings.CountGas >= GameData.VAL_COUNT_GAS_MAX){
 			if (labelTime.gameObject.activeSelf){
 				labelTime.gameObject.SetActive(false);
 			}
@@ -215,12 +215,12 @@ public class TitleBarInfoWidget : AbstractWidget
 			labelTime.gameObject.SetActive(true);
 		
 			if (gasRecoverTime <= 0){
-				gasRecoverTime = 100;
+				gasRecoverTime = GameData.VAL_TIME_GAS_RECOVER;
 				GameSettings.CountGas++;
 				labelCountGas.text = GameSettings.CountGas.ToString();
 				GameSettings.GasRecoverTime = new System.TimeSpan(System.DateTime.Now.Ticks).TotalSeconds.ToString();
 				
-				if (GameSettings.CountGas >= 20){
+				if (GameSettings.CountGas >= GameData.VAL_COUNT_GAS_MAX){
 					labelTime.gameObject.SetActive(false);
 				}
 			}
@@ -237,12 +237,12 @@ public class TitleBarInfoWidget : AbstractWidget
 	public void RefreshGas(){
 		labelCountGas.text = GameSettings.CountGas.ToString();
 		
-		if (GameSettings.CountGas < 20){
+		if (GameSettings.CountGas < GameData.VAL_COUNT_GAS_MAX){
 			double elapsedTime = new System.TimeSpan(System.DateTime.Now.Ticks).TotalSeconds;
 			
 			//recover gas after quit
 			double gasRecoverSecond = System.Convert.ToDouble(GameSettings.GasRecoverTime);
-			gasRecoverTime = 100 - (int)((elapsedTime - gasRecoverSecond) % 100) - 1;
+			gasRecoverTime = GameData.VAL_TIME_GAS_RECOVER - (int)((elapsedTime - gasRecoverSecond) % GameData.VAL_TIME_GAS_RECOVER) - 1;
 			
 			//display label time
 			labelTime.gameObject.SetActive(true);

@@ -111,7 +111,7 @@ public class GiftView : AbstractView {
 			widget.PosInit = posInit;
 		}
 		
-		if(info.Id == 1){			
+		if(info.Id == GiftInfoData.GIFT_FIRSTPAY){			
 			labelCurrencyTotal.gameObject.SetActive(false);
 			imgCurrencyTotal.gameObject.SetActive(false);
 			imgCurrency.gameObject.SetActive(false);
@@ -155,7 +155,7 @@ public class GiftView : AbstractView {
 			imgSuperItem.gameObject.SetActive(true);
 			if(info.Type.Equals(GiftInfo.TypeEnum.richpack.ToString())){
 				imgSuperItem.spriteName = "img_more_diamond";
-			}else if(info.Id == 41){
+			}else if(info.Id == GiftInfoData.GIFT_POWER){
 				imgSuperItem.width = 195;
 				imgSuperItem.spriteName = "item_CAR_HX";
 			}
