@@ -103,7 +103,7 @@ public class GiftInfo
 		{
 			foreach(GiftItemInfo item in itemList)
 			{					
-				if(item.Type.Equals(contentType) && (item.Count & ((int)1 << content)) > 0)
+				if(item.Type.Equals(contentType) && (item.Count & (1 << content)) > 0)
 				{
 					return true;
 				}

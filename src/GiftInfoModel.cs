@@ -90,16 +90,12 @@ public class GiftInfoModel
 
 	public static GiftInfo GetSmallGiftInfo()
 	{
-		GiftInfo info = GiftInfoData.datas[GiftInfoData.GIFT_NEW_USER];
-		
-		return info;
+		return GiftInfoData.datas[GiftInfoData.GIFT_NEW_USER];
 	}
 	
 	public static GiftInfo GetOnlinePower()
 	{
-		GiftInfo info = GiftInfoData.datas[GiftInfoData.GIFT_POWER];
-		
-		return info;
+		return GiftInfoData.datas[GiftInfoData.GIFT_POWER];
 	}
 
 	public static GiftInfo GetExchangeGiftInfo()

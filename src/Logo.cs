@@ -18,7 +18,7 @@ public class Logo : MonoBehaviour {
 	}
 
 	IEnumerator LoadNextLevel () {
-		yield return new WaitForSeconds(5000 / 1000f);
+		yield return new WaitForSeconds(5f);
 		Application.LoadLevel("TestScene");
 	}
 }

@@ -32,7 +32,7 @@ public class CarUpgradeController : AbstractController {
         BuyInfoModel.Buy(buyInfo, null, parentController, UpgradeMaxspeedSuccess, null);
 	}
     private void UpgradeMaxspeedSuccess(string msg) {
-        CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
+        CarInfo ci = CarInfoModel.GetSelected();
         GameSettings.UpgradeLevelMaxspeed(ci, null);
         carUpgradeView.UpdateMaxspeed(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Max_{1}",
@@ -47,7 +47,7 @@ public class CarUpgradeController : AbstractController {
         BuyInfoModel.Buy(buyInfo, null, parentController, UpgradeAcceleSuccess, null);
 	}
     private void UpgradeAcceleSuccess(string msg) {
-        CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
+        CarInfo ci = CarInfoModel.GetSelected();
         GameSettings.UpgradeLevelAccele(ci, null);
         carUpgradeView.UpdateAccele(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Acc_{1}",
@@ -62,7 +62,7 @@ public class CarUpgradeController : AbstractController {
         BuyInfoModel.Buy(buyInfo, null, parentController, UpgradeControlSuccess, null);
 	}
     private void UpgradeControlSuccess(string msg) {
-        CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
+        CarInfo ci = CarInfoModel.GetSelected();
         GameSettings.UpgradeLevelControl(ci, null);
         carUpgradeView.UpdateControl(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Con_{1}",
@@ -77,7 +77,7 @@ public class CarUpgradeController : AbstractController {
         BuyInfoModel.Buy(buyInfo, null, parentController, UpgradeCrashSuccess, null);
 	}
     private void UpgradeCrashSuccess(string msg) {
-        CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
+        CarInfo ci = CarInfoModel.GetSelected();
         GameSettings.UpgradeLevelCrash(ci, null);
         carUpgradeView.UpdateCrash(ci);
         UMengConstant.OnEvent("CarUp", string.Format("{0}_Str_{1}",
@@ -92,7 +92,7 @@ public class CarUpgradeController : AbstractController {
         BuyInfoModel.Buy(buyInfo, null, parentController, UpgradeMaxSuccess, null);
 	}
     private void UpgradeMaxSuccess(string msg) {
-        CarInfo ci = (CarInfo)CarInfoModel.GetSelected();
+        CarInfo ci = CarInfoModel.GetSelected();
         GameSettings.UpgradeLevelMaxspeed(ci, ci.MaxspeedLevelCount - 1);
         carUpgradeView.UpdateMaxspeed(ci);
         GameSettings.UpgradeLevelAccele(ci, ci.AcceleLevelCount - 1);

@@ -37,7 +37,7 @@ public class CarUpgradeView : AbstractView {
 		btnUpgradeMax.SetDelegate(delUpgradeMax);
 		btnContinue.SetDelegate(delContinue);
 
-        carInfo = (CarInfo)CarInfoModel.GetSelected();
+        carInfo = CarInfoModel.GetSelected();
         if (carInfo.IsAllFull) {
             btnUpgradeMax.Remove();
         }
